@@ -1,0 +1,258 @@
+using System;
+using System.Data.SqlClient;
+using Native;
+
+namespace PagingSql {
+    /// <summary>
+    /// Builds count and paging queries.
+    /// </summary>
+    internal class SqlBuilder {
+        public SqlBuilder() {
+        }
+
+        /// <summary>
+        /// Turns a filter into a " WHERE ..." clause.
+        /// </summary>
+        /// <param name="condition"></param>
+        /// <returns></returns>
+        private static string NormalizeCondition(string condition) {
+            string result;
+            bool flag = !string.IsNullOrEmpty(condition);
+            if (!flag) return "";
+
+            result = condition.Trim();
+            flag = !(result.ToUpper().IndexOf(NativeLoader.DecodeBase64Text("QQBOAEQAIAA=") /* "AND " */) == 0);
+            if (!flag) result = result.Remove(0, 4);
+
+            flag = result.ToUpper().IndexOf(NativeLoader.DecodeBase64Text("VwBIAEUAUgBFACAA") /* "WHERE " */) == 0;
+            if (!flag) result = NativeLoader.DecodeBase64Text("VwBIAEUAUgBFACAA") /* "WHERE " */ + result;
+            result = result.Replace(NativeLoader.DecodeBase64Text("LQAtAA==") /* "--" */, "");
+            result = result.Replace(NativeLoader.DecodeBase64Text("OwA=") /* ";" */, "");
+            return NativeLoader.DecodeBase64Text("IAA=") /* " " */ + result;
+        }
+
+        /// <summary>
+        /// Builds a query that counts the records.
+        /// </summary>
+        /// <param name="tableName"></param>
+        /// <param name="keyField"></param>
+        /// <param name="condition"></param>
+        /// <param name="distinct"></param>
+        /// <returns></returns>
+        public static string BuildCountQuery(string tableName, string keyField, string condition, bool distinct) {
+            string sql = "";
+            condition = NormalizeCondition(condition);
+            if (!distinct) {
+                sql = NativeLoader.DecodeBase64Text("UwBFAEwARQBDAFQAIABDAE8AVQBOAFQAKAAqACkAIABGAFIATwBNACAA") /* "SELECT COUNT(*) FROM " */ + tableName + condition;
+            } else {
+                string[] parts = new string[5];
+                parts[0] = NativeLoader.DecodeBase64Text("UwBFAEwARQBDAFQAIABDAE8AVQBOAFQAKABEAEkAUwBUAEkATgBDAFQAIAA=") /* "SELECT COUNT(DISTINCT " */;
+                parts[1] = keyField;
+                parts[2] = NativeLoader.DecodeBase64Text("KQAgAEYAUgBPAE0AIAA=") /* ") FROM " */;
+                parts[3] = tableName;
+                parts[4] = condition;
+                sql = string.Concat(parts);
+            }
+            return sql;
+        }
+
+        /// <summary>
+        /// Builds a query that returns one page of records.
+        /// </summary>
+        /// <param name="tableName"></param>
+        /// <param name="fieldList"></param>
+        /// <param name="pageSize"></param>
+        /// <param name="pageIndex"></param>
+        /// <param name="recordCount"></param>
+        /// <param name="orderField"></param>
+        /// <param name="pageTurningMode"></param>
+        /// <param name="condition"></param>
+        /// <param name="reserved"></param>
+        /// <param name="distinct"></param>
+        /// <returns></returns>
+        public static string BuildPageQuery(string tableName, string fieldList, int pageSize, int pageIndex, int recordCount, string orderField, int pageTurningMode, string condition, string reserved, bool distinct) {
+            string sql = "";
+            string selectClause = "";
+            string andCondition, orderColumn, orderSuffix;
+            int pageCount;
+            bool flag = distinct;
+            if (!flag) {
+                selectClause = NativeLoader.DecodeBase64Text("UwBFAEwARQBDAFQAIAA=") /* "SELECT " */;
+            } else {
+                selectClause = NativeLoader.DecodeBase64Text("UwBFAEwARQBDAFQAIABEAEkAUwBUAEkATgBDAFQAIAA=") /* "SELECT DISTINCT " */;
+            }
+            condition = NormalizeCondition(condition);
+            andCondition = "";
+            flag = condition.Length <= 5;
+            if (!flag) {
+                andCondition = NativeLoader.DecodeBase64Text("IABBAE4ARAA=") /* " AND" */ + condition.Substring(6);
+            }
+            orderColumn = orderField;
+            flag = !orderColumn.Contains(NativeLoader.DecodeBase64Text("LgA=") /* "." */);
+            if (!flag) orderColumn = orderColumn.Substring(orderColumn.IndexOf(NativeLoader.DecodeBase64Text("LgA=") /* "." */) + 1);
+            orderSuffix = "";
+
+            flag = !(recordCount == 0);
+            if (!flag) {
+                recordCount = 1;
+            }
+            pageCount = (recordCount + pageSize - 1) / pageSize;
+            flag = pageIndex <= pageCount;
+            if (!flag) {
+                pageIndex = pageCount;
+            }
+            flag = pageIndex > 0;
+            if (!flag) {
+                pageIndex = 1;
+            }
+            flag = !(pageTurningMode == 0);
+            object head;
+            object[] parts;
+            string current;
+            string[] tail;
+            if (!flag) {
+                flag = !(pageIndex == 1);
+                if (!flag) {
+                    head = sql;
+                    parts = new object[9];
+                    parts[0] = head;
+                    parts[1] = selectClause;
+                    parts[2] = NativeLoader.DecodeBase64Text("IABUAE8AUAAgAA==") /* " TOP " */;
+                    parts[3] = pageSize;
+                    parts[4] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                    parts[5] = fieldList;
+                    parts[6] = NativeLoader.DecodeBase64Text("IABGAFIATwBNACAA") /* " FROM " */;
+                    parts[7] = tableName;
+                    parts[8] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                    sql = string.Concat(parts);
+                    current = sql;
+                    tail = new string[6];
+                    tail[0] = current;
+                    tail[1] = condition;
+                    tail[2] = NativeLoader.DecodeBase64Text("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
+                    tail[3] = orderField;
+                    tail[4] = NativeLoader.DecodeBase64Text("IABBAFMAQwA=") /* " ASC" */;
+                    tail[5] = orderSuffix;
+                    sql = string.Concat(tail);
+                } else {
+                    head = sql;
+                    parts = new object[9];
+                    parts[0] = head;
+                    parts[1] = selectClause;
+                    parts[2] = NativeLoader.DecodeBase64Text("IABUAE8AUAAgAA==") /* " TOP " */;
+                    parts[3] = pageSize;
+                    parts[4] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                    parts[5] = fieldList;
+                    parts[6] = NativeLoader.DecodeBase64Text("IABGAFIATwBNACAA") /* " FROM " */;
+                    parts[7] = tableName;
+                    parts[8] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                    sql = string.Concat(parts);
+                    head = sql;
+                    parts = new object[19];
+                    parts[0] = head;
+                    parts[1] = NativeLoader.DecodeBase64Text("VwBIAEUAUgBFACAAKAA=") /* "WHERE (" */;
+                    parts[2] = orderField;
+                    parts[3] = NativeLoader.DecodeBase64Text("IAA+ACAAKAAgAFMARQBMAEUAQwBUACAATQBBAFgAKAA=") /* " > ( SELECT MAX(" */;
+                    parts[4] = orderColumn;
+                    parts[5] = NativeLoader.DecodeBase64Text("KQAgAEYAUgBPAE0AIAAoAA==") /* ") FROM (" */;
+                    parts[6] = selectClause;
+                    parts[7] = NativeLoader.DecodeBase64Text("IABUAE8AUAAgAA==") /* " TOP " */;
+                    parts[8] = (pageIndex - 1) * pageSize;
+                    parts[9] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                    parts[10] = orderField;
+                    parts[11] = NativeLoader.DecodeBase64Text("IABGAFIATwBNACAA") /* " FROM " */;
+                    parts[12] = tableName;
+                    parts[13] = condition;
+                    parts[14] = NativeLoader.DecodeBase64Text("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
+                    parts[15] = orderField;
+                    parts[16] = NativeLoader.DecodeBase64Text("IABBAFMAQwA=") /* " ASC" */;
+                    parts[17] = orderSuffix;
+                    parts[18] = NativeLoader.DecodeBase64Text("IAApACAAQQBTACAAVAAgACkAKQAgAA==") /* " ) AS T )) " */;
+                    sql = string.Concat(parts);
+                    current = sql;
+                    tail = new string[6];
+                    tail[0] = current;
+                    tail[1] = andCondition;
+                    tail[2] = NativeLoader.DecodeBase64Text("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
+                    tail[3] = orderField;
+                    tail[4] = NativeLoader.DecodeBase64Text("IABBAFMAQwA=") /* " ASC" */;
+                    tail[5] = orderSuffix;
+                    sql = string.Concat(tail);
+                }
+            } else {
+                flag = !(pageTurningMode == 1);
+                if (!flag) {
+                    flag = !(pageIndex == 1);
+                    if (!flag) {
+                        head = sql;
+                        parts = new object[9];
+                        parts[0] = head;
+                        parts[1] = selectClause;
+                        parts[2] = NativeLoader.DecodeBase64Text("IABUAE8AUAAgAA==") /* " TOP " */;
+                        parts[3] = pageSize;
+                        parts[4] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                        parts[5] = fieldList;
+                        parts[6] = NativeLoader.DecodeBase64Text("IABGAFIATwBNACAA") /* " FROM " */;
+                        parts[7] = tableName;
+                        parts[8] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                        sql = string.Concat(parts);
+                        current = sql;
+                        tail = new string[6];
+                        tail[0] = current;
+                        tail[1] = condition;
+                        tail[2] = NativeLoader.DecodeBase64Text("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
+                        tail[3] = orderField;
+                        tail[4] = NativeLoader.DecodeBase64Text("IABEAEUAUwBDAA==") /* " DESC" */;
+                        tail[5] = orderSuffix;
+                        sql = string.Concat(tail);
+                    } else {
+                        head = sql;
+                        parts = new object[9];
+                        parts[0] = head;
+                        parts[1] = selectClause;
+                        parts[2] = NativeLoader.DecodeBase64Text("IABUAE8AUAAgAA==") /* " TOP " */;
+                        parts[3] = pageSize;
+                        parts[4] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                        parts[5] = fieldList;
+                        parts[6] = NativeLoader.DecodeBase64Text("IABGAFIATwBNACAA") /* " FROM " */;
+                        parts[7] = tableName;
+                        parts[8] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                        sql = string.Concat(parts);
+                        head = sql;
+                        parts = new object[19];
+                        parts[0] = head;
+                        parts[1] = NativeLoader.DecodeBase64Text("VwBIAEUAUgBFACAAKAA=") /* "WHERE (" */;
+                        parts[2] = orderField;
+                        parts[3] = NativeLoader.DecodeBase64Text("IAA8ACAAKAAgAFMARQBMAEUAQwBUACAATQBJAE4AKAA=") /* " < ( SELECT MIN(" */;
+                        parts[4] = orderColumn;
+                        parts[5] = NativeLoader.DecodeBase64Text("KQAgAEYAUgBPAE0AIAAoAA==") /* ") FROM (" */;
+                        parts[6] = selectClause;
+                        parts[7] = NativeLoader.DecodeBase64Text("IABUAE8AUAAgAA==") /* " TOP " */;
+                        parts[8] = (pageIndex - 1) * pageSize;
+                        parts[9] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                        parts[10] = orderField;
+                        parts[11] = NativeLoader.DecodeBase64Text("IABGAFIATwBNACAA") /* " FROM " */;
+                        parts[12] = tableName;
+                        parts[13] = condition;
+                        parts[14] = NativeLoader.DecodeBase64Text("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
+                        parts[15] = orderField;
+                        parts[16] = NativeLoader.DecodeBase64Text("IABEAEUAUwBDAA==") /* " DESC" */;
+                        parts[17] = orderSuffix;
+                        parts[18] = NativeLoader.DecodeBase64Text("IAApACAAQQBTACAAVAAgACkAKQAgAA==") /* " ) AS T )) " */;
+                        sql = string.Concat(parts);
+                        current = sql;
+                        tail = new string[6];
+                        tail[0] = current;
+                        tail[1] = andCondition;
+                        tail[2] = NativeLoader.DecodeBase64Text("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
+                        tail[3] = orderField;
+                        tail[4] = NativeLoader.DecodeBase64Text("IABEAEUAUwBDAA==") /* " DESC" */;
+                        tail[5] = orderSuffix;
+                        sql = string.Concat(tail);
+                    }
+                }
+            }
+            return sql;
+        }
+    }
+}

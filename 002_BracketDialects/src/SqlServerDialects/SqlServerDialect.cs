@@ -1,0 +1,8 @@
+using BracketDialects;
+
+namespace SqlServerDialects {
+    internal class SqlServerDialect : BracketDialect {
+        public SqlServerDialect() {
+        }
+    }
+}

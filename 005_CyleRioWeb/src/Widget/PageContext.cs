@@ -1,0 +1,15 @@
+namespace CyleRio.Web.Widget
+{
+    using System.Runtime.CompilerServices;
+    using System.Web.UI;
+
+    /// <summary>
+    /// Adds nothing to TemplateControl; it only provides a public parameterless constructor.
+    /// </summary>
+    public class PageContext : TemplateControl
+    {
+        public PageContext()
+        {
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace CyleRio.Web.Widget.Sys.FriendLink
+{
+    using CyleRio.BLL;
+    using CyleRio.Cache;
+    using CyleRio.Entity;
+    using System.Collections.Generic;
+    using System.Runtime.CompilerServices;
+
+    public class AnalyzeBase : WidgetBase
+    {
+        private FriendLinkBLL friendLinkBll = new FriendLinkBLL();
+        public List<FriendLinkModel> listModelFriendLink = new List<FriendLinkModel>();
+
+        public AnalyzeBase()
+        {
+        }
+
+        public override void ShowInfo()
+        {
+            // The filter keeps links with one audit state belonging to the current SiteId. The
+            // table prefix is resolved through AppConfig.GetRealTableName. nAllCount receives the
+            // total.
+            string where = DSybBGoxZ.a.AGL9("QQB1AGQAaQB0AFMAdABhAHQAZQA9ADEA") + (object)DSybBGoxZ.a.AGL9("IABhAG4AZAAgAA==") + AppConfig.GetRealTableName(DSybBGoxZ.a.AGL9("RgByAGkAZQBuAGQATABpAG4AawA=")) + DSybBGoxZ.a.AGL9("LgBTAGkAdABlAEkAZAA9AA==") + (object) this.SiteId;
+            this.listModelFriendLink = this.friendLinkBll.GetList(0, 0, out this.nAllCount, where);
+        }
+    }
+}

@@ -1,0 +1,55 @@
+namespace CyleRio.Web.Widget.Sys.MessageList
+{
+    using CyleRio.Cache;
+    using CyleRio.Entity;
+    using CyleRio.Shop;
+    using System;
+    using System.Collections.Generic;
+    using System.Runtime.CompilerServices;
+
+    public class AnalyzeBase : WidgetBase
+    {
+        private CyleRio.BLL.MessageBLL bllMessage = new CyleRio.BLL.MessageBLL();
+        protected List<CyleRio.Entity.MessageModel> listMessage = new List<CyleRio.Entity.MessageModel>();
+
+        public override void ShowInfo()
+        {
+            // Limits the list to the current site's rows.
+            string strWhere = CyleRio.Entity.AppConfig.GetRealTableName(DSybBGoxZ.a.AGL9("TQBlAHMAcwBhAGcAZQA=")) + DSybBGoxZ.a.AGL9("LgBTAGkAdABlAEkAZAA9AA==") + base.SiteId;
+            // The setting is lower-cased first, so the match ignores case. On a match, the audit
+            // condition is appended with an extra clause.
+            if (CyleRio.Cache.ConfigurationCache.Instance.GetConfigurationValue(CyleRio.Entity.ConfigurationEnum.AuditMsg).ToLower() == DSybBGoxZ.a.AGL9("dAByAHUAZQA="))
+            {
+                strWhere = strWhere + DSybBGoxZ.a.AGL9("IABhAG4AZAAgAA==") + CyleRio.Entity.AppConfig.GetRealTableName(DSybBGoxZ.a.AGL9("TQBlAHMAcwBhAGcAZQA=")) + DSybBGoxZ.a.AGL9("LgBJAHMAQQB1AGQAaQB0AD0AMQA=");
+            }
+            // GetList sets nAllCount through the out parameter, and the pager reads it, so
+            // ShowInfo must run before the pager methods.
+            this.listMessage = this.bllMessage.GetList(base.GetRowCount(), base.PageNo, out base.nAllCount, strWhere);
+        }
+
+        protected string GetMessagePagerHtml(string TemplateFirst, string TemplatePrevious, string TemplateCurrent, string TemplateList, string TemplateNext, string TemplateLast)
+        {
+            return base.GetMessagePagerHtml(base.nAllCount, base.GetRowCount(), base.PageNo, TemplateFirst, TemplatePrevious, TemplateCurrent, TemplateList, TemplateNext, TemplateLast);
+        }
+
+        protected string GetMessageListPagerHtml()
+        {
+            // Exact, case-sensitive match against the configured flag, and only that value hides
+            // the pager. A missing setting still shows it.
+            if (base.GetConfigValue(WidgetModel.Content, DSybBGoxZ.a.AGL9("UwBoAG8AdwBQAGEAZwBlAHIA")) == DSybBGoxZ.a.AGL9("RgBhAGwAcwBlAA=="))
+            {
+                return "";
+            }
+            // Labels are localised through GetLanguage, while the surrounding markup is fixed.
+            string first = DSybBGoxZ.a.AGL9("PABhACAAaAByAGUAZgA9ACcAJABVAHIAbAAnACAAdABpAHQAbABlAD0AJwBGAGkAcgBzAHQAIABQAGEAZwBlACcAPgA=") + base.GetLanguage(DSybBGoxZ.a.AGL9("RgBpAHIAcwB0AFAAYQBnAGUA")) + DSybBGoxZ.a.AGL9("PAAvAGEAPgA=");
+            string previous = DSybBGoxZ.a.AGL9("PABhACAAaAByAGUAZgA9ACcAJABVAHIAbAAnACAAdABpAHQAbABlAD0AJwBQAHIAZQB2AGkAbwB1AHMAIABQAGEAZwBlACcAPgA=") + base.GetLanguage(DSybBGoxZ.a.AGL9("UAByAGUAdgBpAG8AdQBzAFAAYQBnAGUA")) + DSybBGoxZ.a.AGL9("PAAvAGEAPgA=");
+            string current = DSybBGoxZ.a.AGL9("PABsAGEAYgBlAGwAIABjAGwAYQBzAHMAPQAnAGMAcABiACcAPgAkAE4AbwA8AC8AbABhAGIAZQBsAD4A");
+            string list = DSybBGoxZ.a.AGL9("PABhACAAaAByAGUAZgA9ACcAJABVAHIAbAAnACAAdABpAHQAaQBsAGUAPQAnACQATgBvACcAPgAkAE4AbwA8AC8AYQA+AA==");
+            string next = DSybBGoxZ.a.AGL9("PABhACAAaAByAGUAZgA9ACcAJABVAHIAbAAnACAAdABpAHQAbABlAD0AJwBOAGUAeAB0ACAAUABhAGcAZQAnAD4A") + base.GetLanguage(DSybBGoxZ.a.AGL9("TgBlAHgAdABQAGEAZwBlAA==")) + DSybBGoxZ.a.AGL9("PAAvAGEAPgA=");
+            string last = DSybBGoxZ.a.AGL9("PABhACAAaAByAGUAZgA9ACcAJABVAHIAbAAnACAAdABpAHQAbABlAD0AJwBMAGEAcwB0ACAAUABhAGcAZQAnAD4A") + base.GetLanguage(DSybBGoxZ.a.AGL9("TABhAHMAdABQAGEAZwBlAA==")) + DSybBGoxZ.a.AGL9("PAAvAGEAPgA=");
+            string pagerHtml = this.GetMessagePagerHtml(first, previous, current, list, next, last);
+            // The pager HTML is wrapped in the shared container markup.
+            return CyleRio.Shop.UrlRule.GetPagerHtmlContainer(pagerHtml);
+        }
+    }
+}

@@ -1,0 +1,99 @@
+namespace CyleRio.Web.Widget.Sys.More
+{
+    using log4net;
+    using CyleRio.Cache;
+    using CyleRio.Entity;
+    using CyleRio.Shop;
+    using System;
+    using System.Collections.Generic;
+    using System.Runtime.CompilerServices;
+
+    public class AnalyzeBase : WidgetBase
+    {
+        public AnalyzeBase()
+        {
+        }
+        /// <summary>
+        /// A missing setting gives an empty string, never null.
+        /// </summary>
+        protected string OpenMethod
+        {
+            get
+            {
+                string configValue = base.GetConfigValue(WidgetModel.Content, DSybBGoxZ.a.AGL9("TwBwAGUAbgBNAGUAdABoAG8AZAA="));
+                if (string.IsNullOrEmpty(configValue))
+                {
+                    return string.Empty;
+                }
+                return configValue;
+            }
+        }
+
+        /// <summary>
+        /// A missing setting gives an empty string, never null.
+        /// </summary>
+        protected string ShowContent
+        {
+            get
+            {
+                string configValue = base.GetConfigValue(WidgetModel.Content, DSybBGoxZ.a.AGL9("UwBoAG8AdwBDAG8AbgB0AGUAbgB0AA=="));
+                if (string.IsNullOrEmpty(configValue))
+                {
+                    return string.Empty;
+                }
+                return configValue;
+            }
+        }
+
+        protected string Link
+        {
+            get
+            {
+                // The setting must be a page Guid. A malformed or missing value throws inside the
+                // try, is logged, and yields an empty link.
+                string configValue = base.GetConfigValue(WidgetModel.Content, DSybBGoxZ.a.AGL9("TQBvAHIAZQBMAGkAbgBrAA=="));
+                try
+                {
+                    CyleRio.Entity.WebPageModel webPageModel = CyleRio.Cache.WidgetPageCache.Instance.GetWebPageModel(new Guid(configValue));
+                    if (!(webPageModel == null))
+                    {
+                        string str2 = webPageModel.FileName;
+                        List<string> regexGroupKeys = CyleRio.Shop.UrlRule.GetRegexGroupKeys(str2);
+                        foreach (string str3 in regexGroupKeys)
+                        {
+                            // Keys whose lower-cased name ends with either suffix get a fixed
+                            // value. Every other key is filled with its own name.
+                            if (str3.ToLower().EndsWith(DSybBGoxZ.a.AGL9("aQBkAA==")) || str3.ToLower().EndsWith(DSybBGoxZ.a.AGL9("bgBvAA==")))
+                            {
+                                str2 = CyleRio.Shop.UrlRule.RegexUrlReplace(str2, str3, DSybBGoxZ.a.AGL9("MQA="));
+                            }
+                            else
+                            {
+                                str2 = CyleRio.Shop.UrlRule.RegexUrlReplace(str2, str3, str3);
+                            }
+                        }
+                        // DealUrl runs only when the company has URL rewriting off (0).
+                        if (CyleRio.Cache.CompanyCache.Instance.CurrentCompanyModel.IsUrlRewrite == 0)
+                        {
+                            str2 = CyleRio.Shop.UrlRule.DealUrl(str2, webPageModel);
+                        }
+                        return str2;
+                    }
+                    return string.Empty;
+                }
+                catch (Exception ex)
+                {
+                    ILog logger = LogManager.GetLogger(DSybBGoxZ.a.AGL9("QQBwAHAAbABpAGMAYQB0AGkAbwBuAF8ARQByAHIAbwByAA=="));
+                    // Errors are logged at Info level and never propagate, so a bad setting only
+                    // drops the link.
+                    logger.Info(ex);
+                }
+                return string.Empty;
+            }
+        }
+
+        public override void ShowInfo()
+        {
+        }
+    }
+}
