@@ -1,6 +1,5 @@
 using System.Globalization;
 using Dialects;
-using Native;
 
 namespace BracketDialects {
     internal class BracketDialect : SqlSyntax {
@@ -10,7 +9,7 @@ namespace BracketDialects {
             ParameterMarker = "@";
         }
  internal override string FormatParameter(int index) {
-            return NativeLoader.DecodeBase64Text("QABwAA==") /* "@p" */ + index.ToString(CultureInfo.InvariantCulture);
+            return NativeRuntime.NativeLoader.DecodeString("QABwAA==") /* "@p" */ + index.ToString(CultureInfo.InvariantCulture);
         }
     }
 }

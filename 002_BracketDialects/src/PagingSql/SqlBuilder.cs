@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using Native;
 
 namespace PagingSql {
     /// <summary>
@@ -21,14 +20,14 @@ namespace PagingSql {
             if (!flag) return "";
 
             result = condition.Trim();
-            flag = !(result.ToUpper().IndexOf(NativeLoader.DecodeBase64Text("QQBOAEQAIAA=") /* "AND " */) == 0);
+            flag = !(result.ToUpper().IndexOf(NativeRuntime.NativeLoader.DecodeString("QQBOAEQAIAA=") /* "AND " */) == 0);
             if (!flag) result = result.Remove(0, 4);
 
-            flag = result.ToUpper().IndexOf(NativeLoader.DecodeBase64Text("VwBIAEUAUgBFACAA") /* "WHERE " */) == 0;
-            if (!flag) result = NativeLoader.DecodeBase64Text("VwBIAEUAUgBFACAA") /* "WHERE " */ + result;
-            result = result.Replace(NativeLoader.DecodeBase64Text("LQAtAA==") /* "--" */, "");
-            result = result.Replace(NativeLoader.DecodeBase64Text("OwA=") /* ";" */, "");
-            return NativeLoader.DecodeBase64Text("IAA=") /* " " */ + result;
+            flag = result.ToUpper().IndexOf(NativeRuntime.NativeLoader.DecodeString("VwBIAEUAUgBFACAA") /* "WHERE " */) == 0;
+            if (!flag) result = NativeRuntime.NativeLoader.DecodeString("VwBIAEUAUgBFACAA") /* "WHERE " */ + result;
+            result = result.Replace(NativeRuntime.NativeLoader.DecodeString("LQAtAA==") /* "--" */, "");
+            result = result.Replace(NativeRuntime.NativeLoader.DecodeString("OwA=") /* ";" */, "");
+            return NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */ + result;
         }
 
         /// <summary>
@@ -43,12 +42,12 @@ namespace PagingSql {
             string sql = "";
             condition = NormalizeCondition(condition);
             if (!distinct) {
-                sql = NativeLoader.DecodeBase64Text("UwBFAEwARQBDAFQAIABDAE8AVQBOAFQAKAAqACkAIABGAFIATwBNACAA") /* "SELECT COUNT(*) FROM " */ + tableName + condition;
+                sql = NativeRuntime.NativeLoader.DecodeString("UwBFAEwARQBDAFQAIABDAE8AVQBOAFQAKAAqACkAIABGAFIATwBNACAA") /* "SELECT COUNT(*) FROM " */ + tableName + condition;
             } else {
                 string[] parts = new string[5];
-                parts[0] = NativeLoader.DecodeBase64Text("UwBFAEwARQBDAFQAIABDAE8AVQBOAFQAKABEAEkAUwBUAEkATgBDAFQAIAA=") /* "SELECT COUNT(DISTINCT " */;
+                parts[0] = NativeRuntime.NativeLoader.DecodeString("UwBFAEwARQBDAFQAIABDAE8AVQBOAFQAKABEAEkAUwBUAEkATgBDAFQAIAA=") /* "SELECT COUNT(DISTINCT " */;
                 parts[1] = keyField;
-                parts[2] = NativeLoader.DecodeBase64Text("KQAgAEYAUgBPAE0AIAA=") /* ") FROM " */;
+                parts[2] = NativeRuntime.NativeLoader.DecodeString("KQAgAEYAUgBPAE0AIAA=") /* ") FROM " */;
                 parts[3] = tableName;
                 parts[4] = condition;
                 sql = string.Concat(parts);
@@ -77,19 +76,19 @@ namespace PagingSql {
             int pageCount;
             bool flag = distinct;
             if (!flag) {
-                selectClause = NativeLoader.DecodeBase64Text("UwBFAEwARQBDAFQAIAA=") /* "SELECT " */;
+                selectClause = NativeRuntime.NativeLoader.DecodeString("UwBFAEwARQBDAFQAIAA=") /* "SELECT " */;
             } else {
-                selectClause = NativeLoader.DecodeBase64Text("UwBFAEwARQBDAFQAIABEAEkAUwBUAEkATgBDAFQAIAA=") /* "SELECT DISTINCT " */;
+                selectClause = NativeRuntime.NativeLoader.DecodeString("UwBFAEwARQBDAFQAIABEAEkAUwBUAEkATgBDAFQAIAA=") /* "SELECT DISTINCT " */;
             }
             condition = NormalizeCondition(condition);
             andCondition = "";
             flag = condition.Length <= 5;
             if (!flag) {
-                andCondition = NativeLoader.DecodeBase64Text("IABBAE4ARAA=") /* " AND" */ + condition.Substring(6);
+                andCondition = NativeRuntime.NativeLoader.DecodeString("IABBAE4ARAA=") /* " AND" */ + condition.Substring(6);
             }
             orderColumn = orderField;
-            flag = !orderColumn.Contains(NativeLoader.DecodeBase64Text("LgA=") /* "." */);
-            if (!flag) orderColumn = orderColumn.Substring(orderColumn.IndexOf(NativeLoader.DecodeBase64Text("LgA=") /* "." */) + 1);
+            flag = !orderColumn.Contains(NativeRuntime.NativeLoader.DecodeString("LgA=") /* "." */);
+            if (!flag) orderColumn = orderColumn.Substring(orderColumn.IndexOf(NativeRuntime.NativeLoader.DecodeString("LgA=") /* "." */) + 1);
             orderSuffix = "";
 
             flag = !(recordCount == 0);
@@ -117,21 +116,21 @@ namespace PagingSql {
                     parts = new object[9];
                     parts[0] = head;
                     parts[1] = selectClause;
-                    parts[2] = NativeLoader.DecodeBase64Text("IABUAE8AUAAgAA==") /* " TOP " */;
+                    parts[2] = NativeRuntime.NativeLoader.DecodeString("IABUAE8AUAAgAA==") /* " TOP " */;
                     parts[3] = pageSize;
-                    parts[4] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                    parts[4] = NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */;
                     parts[5] = fieldList;
-                    parts[6] = NativeLoader.DecodeBase64Text("IABGAFIATwBNACAA") /* " FROM " */;
+                    parts[6] = NativeRuntime.NativeLoader.DecodeString("IABGAFIATwBNACAA") /* " FROM " */;
                     parts[7] = tableName;
-                    parts[8] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                    parts[8] = NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */;
                     sql = string.Concat(parts);
                     current = sql;
                     tail = new string[6];
                     tail[0] = current;
                     tail[1] = condition;
-                    tail[2] = NativeLoader.DecodeBase64Text("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
+                    tail[2] = NativeRuntime.NativeLoader.DecodeString("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
                     tail[3] = orderField;
-                    tail[4] = NativeLoader.DecodeBase64Text("IABBAFMAQwA=") /* " ASC" */;
+                    tail[4] = NativeRuntime.NativeLoader.DecodeString("IABBAFMAQwA=") /* " ASC" */;
                     tail[5] = orderSuffix;
                     sql = string.Concat(tail);
                 } else {
@@ -139,43 +138,43 @@ namespace PagingSql {
                     parts = new object[9];
                     parts[0] = head;
                     parts[1] = selectClause;
-                    parts[2] = NativeLoader.DecodeBase64Text("IABUAE8AUAAgAA==") /* " TOP " */;
+                    parts[2] = NativeRuntime.NativeLoader.DecodeString("IABUAE8AUAAgAA==") /* " TOP " */;
                     parts[3] = pageSize;
-                    parts[4] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                    parts[4] = NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */;
                     parts[5] = fieldList;
-                    parts[6] = NativeLoader.DecodeBase64Text("IABGAFIATwBNACAA") /* " FROM " */;
+                    parts[6] = NativeRuntime.NativeLoader.DecodeString("IABGAFIATwBNACAA") /* " FROM " */;
                     parts[7] = tableName;
-                    parts[8] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                    parts[8] = NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */;
                     sql = string.Concat(parts);
                     head = sql;
                     parts = new object[19];
                     parts[0] = head;
-                    parts[1] = NativeLoader.DecodeBase64Text("VwBIAEUAUgBFACAAKAA=") /* "WHERE (" */;
+                    parts[1] = NativeRuntime.NativeLoader.DecodeString("VwBIAEUAUgBFACAAKAA=") /* "WHERE (" */;
                     parts[2] = orderField;
-                    parts[3] = NativeLoader.DecodeBase64Text("IAA+ACAAKAAgAFMARQBMAEUAQwBUACAATQBBAFgAKAA=") /* " > ( SELECT MAX(" */;
+                    parts[3] = NativeRuntime.NativeLoader.DecodeString("IAA+ACAAKAAgAFMARQBMAEUAQwBUACAATQBBAFgAKAA=") /* " > ( SELECT MAX(" */;
                     parts[4] = orderColumn;
-                    parts[5] = NativeLoader.DecodeBase64Text("KQAgAEYAUgBPAE0AIAAoAA==") /* ") FROM (" */;
+                    parts[5] = NativeRuntime.NativeLoader.DecodeString("KQAgAEYAUgBPAE0AIAAoAA==") /* ") FROM (" */;
                     parts[6] = selectClause;
-                    parts[7] = NativeLoader.DecodeBase64Text("IABUAE8AUAAgAA==") /* " TOP " */;
+                    parts[7] = NativeRuntime.NativeLoader.DecodeString("IABUAE8AUAAgAA==") /* " TOP " */;
                     parts[8] = (pageIndex - 1) * pageSize;
-                    parts[9] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                    parts[9] = NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */;
                     parts[10] = orderField;
-                    parts[11] = NativeLoader.DecodeBase64Text("IABGAFIATwBNACAA") /* " FROM " */;
+                    parts[11] = NativeRuntime.NativeLoader.DecodeString("IABGAFIATwBNACAA") /* " FROM " */;
                     parts[12] = tableName;
                     parts[13] = condition;
-                    parts[14] = NativeLoader.DecodeBase64Text("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
+                    parts[14] = NativeRuntime.NativeLoader.DecodeString("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
                     parts[15] = orderField;
-                    parts[16] = NativeLoader.DecodeBase64Text("IABBAFMAQwA=") /* " ASC" */;
+                    parts[16] = NativeRuntime.NativeLoader.DecodeString("IABBAFMAQwA=") /* " ASC" */;
                     parts[17] = orderSuffix;
-                    parts[18] = NativeLoader.DecodeBase64Text("IAApACAAQQBTACAAVAAgACkAKQAgAA==") /* " ) AS T )) " */;
+                    parts[18] = NativeRuntime.NativeLoader.DecodeString("IAApACAAQQBTACAAVAAgACkAKQAgAA==") /* " ) AS T )) " */;
                     sql = string.Concat(parts);
                     current = sql;
                     tail = new string[6];
                     tail[0] = current;
                     tail[1] = andCondition;
-                    tail[2] = NativeLoader.DecodeBase64Text("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
+                    tail[2] = NativeRuntime.NativeLoader.DecodeString("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
                     tail[3] = orderField;
-                    tail[4] = NativeLoader.DecodeBase64Text("IABBAFMAQwA=") /* " ASC" */;
+                    tail[4] = NativeRuntime.NativeLoader.DecodeString("IABBAFMAQwA=") /* " ASC" */;
                     tail[5] = orderSuffix;
                     sql = string.Concat(tail);
                 }
@@ -188,21 +187,21 @@ namespace PagingSql {
                         parts = new object[9];
                         parts[0] = head;
                         parts[1] = selectClause;
-                        parts[2] = NativeLoader.DecodeBase64Text("IABUAE8AUAAgAA==") /* " TOP " */;
+                        parts[2] = NativeRuntime.NativeLoader.DecodeString("IABUAE8AUAAgAA==") /* " TOP " */;
                         parts[3] = pageSize;
-                        parts[4] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                        parts[4] = NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */;
                         parts[5] = fieldList;
-                        parts[6] = NativeLoader.DecodeBase64Text("IABGAFIATwBNACAA") /* " FROM " */;
+                        parts[6] = NativeRuntime.NativeLoader.DecodeString("IABGAFIATwBNACAA") /* " FROM " */;
                         parts[7] = tableName;
-                        parts[8] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                        parts[8] = NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */;
                         sql = string.Concat(parts);
                         current = sql;
                         tail = new string[6];
                         tail[0] = current;
                         tail[1] = condition;
-                        tail[2] = NativeLoader.DecodeBase64Text("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
+                        tail[2] = NativeRuntime.NativeLoader.DecodeString("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
                         tail[3] = orderField;
-                        tail[4] = NativeLoader.DecodeBase64Text("IABEAEUAUwBDAA==") /* " DESC" */;
+                        tail[4] = NativeRuntime.NativeLoader.DecodeString("IABEAEUAUwBDAA==") /* " DESC" */;
                         tail[5] = orderSuffix;
                         sql = string.Concat(tail);
                     } else {
@@ -210,43 +209,43 @@ namespace PagingSql {
                         parts = new object[9];
                         parts[0] = head;
                         parts[1] = selectClause;
-                        parts[2] = NativeLoader.DecodeBase64Text("IABUAE8AUAAgAA==") /* " TOP " */;
+                        parts[2] = NativeRuntime.NativeLoader.DecodeString("IABUAE8AUAAgAA==") /* " TOP " */;
                         parts[3] = pageSize;
-                        parts[4] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                        parts[4] = NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */;
                         parts[5] = fieldList;
-                        parts[6] = NativeLoader.DecodeBase64Text("IABGAFIATwBNACAA") /* " FROM " */;
+                        parts[6] = NativeRuntime.NativeLoader.DecodeString("IABGAFIATwBNACAA") /* " FROM " */;
                         parts[7] = tableName;
-                        parts[8] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                        parts[8] = NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */;
                         sql = string.Concat(parts);
                         head = sql;
                         parts = new object[19];
                         parts[0] = head;
-                        parts[1] = NativeLoader.DecodeBase64Text("VwBIAEUAUgBFACAAKAA=") /* "WHERE (" */;
+                        parts[1] = NativeRuntime.NativeLoader.DecodeString("VwBIAEUAUgBFACAAKAA=") /* "WHERE (" */;
                         parts[2] = orderField;
-                        parts[3] = NativeLoader.DecodeBase64Text("IAA8ACAAKAAgAFMARQBMAEUAQwBUACAATQBJAE4AKAA=") /* " < ( SELECT MIN(" */;
+                        parts[3] = NativeRuntime.NativeLoader.DecodeString("IAA8ACAAKAAgAFMARQBMAEUAQwBUACAATQBJAE4AKAA=") /* " < ( SELECT MIN(" */;
                         parts[4] = orderColumn;
-                        parts[5] = NativeLoader.DecodeBase64Text("KQAgAEYAUgBPAE0AIAAoAA==") /* ") FROM (" */;
+                        parts[5] = NativeRuntime.NativeLoader.DecodeString("KQAgAEYAUgBPAE0AIAAoAA==") /* ") FROM (" */;
                         parts[6] = selectClause;
-                        parts[7] = NativeLoader.DecodeBase64Text("IABUAE8AUAAgAA==") /* " TOP " */;
+                        parts[7] = NativeRuntime.NativeLoader.DecodeString("IABUAE8AUAAgAA==") /* " TOP " */;
                         parts[8] = (pageIndex - 1) * pageSize;
-                        parts[9] = NativeLoader.DecodeBase64Text("IAA=") /* " " */;
+                        parts[9] = NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */;
                         parts[10] = orderField;
-                        parts[11] = NativeLoader.DecodeBase64Text("IABGAFIATwBNACAA") /* " FROM " */;
+                        parts[11] = NativeRuntime.NativeLoader.DecodeString("IABGAFIATwBNACAA") /* " FROM " */;
                         parts[12] = tableName;
                         parts[13] = condition;
-                        parts[14] = NativeLoader.DecodeBase64Text("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
+                        parts[14] = NativeRuntime.NativeLoader.DecodeString("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
                         parts[15] = orderField;
-                        parts[16] = NativeLoader.DecodeBase64Text("IABEAEUAUwBDAA==") /* " DESC" */;
+                        parts[16] = NativeRuntime.NativeLoader.DecodeString("IABEAEUAUwBDAA==") /* " DESC" */;
                         parts[17] = orderSuffix;
-                        parts[18] = NativeLoader.DecodeBase64Text("IAApACAAQQBTACAAVAAgACkAKQAgAA==") /* " ) AS T )) " */;
+                        parts[18] = NativeRuntime.NativeLoader.DecodeString("IAApACAAQQBTACAAVAAgACkAKQAgAA==") /* " ) AS T )) " */;
                         sql = string.Concat(parts);
                         current = sql;
                         tail = new string[6];
                         tail[0] = current;
                         tail[1] = andCondition;
-                        tail[2] = NativeLoader.DecodeBase64Text("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
+                        tail[2] = NativeRuntime.NativeLoader.DecodeString("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
                         tail[3] = orderField;
-                        tail[4] = NativeLoader.DecodeBase64Text("IABEAEUAUwBDAA==") /* " DESC" */;
+                        tail[4] = NativeRuntime.NativeLoader.DecodeString("IABEAEUAUwBDAA==") /* " DESC" */;
                         tail[5] = orderSuffix;
                         sql = string.Concat(tail);
                     }

@@ -15,19 +15,19 @@ namespace CyleRio.Web.Admin.Sys
         {
             get
             {
-                if (this.ViewState[DSybBGoxZ.a.AGL9("RgBpAGwAdABlAHIA")] != null)
+                if (this.ViewState[NativeRuntime.NativeLoader.DecodeString("RgBpAGwAdABlAHIA")] != null)
                 {
-                    return this.ViewState[DSybBGoxZ.a.AGL9("RgBpAGwAdABlAHIA")].ToString();
+                    return this.ViewState[NativeRuntime.NativeLoader.DecodeString("RgBpAGwAdABlAHIA")].ToString();
                 }
                 return "";
             }
-            set { this.ViewState[DSybBGoxZ.a.AGL9("RgBpAGwAdABlAHIA")] = value; }
+            set { this.ViewState[NativeRuntime.NativeLoader.DecodeString("RgBpAGwAdABlAHIA")] = value; }
         }
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
             {
-                if (!HasPermission(DSybBGoxZ.a.AGL9("YwBvAG4AZgBpAGcA"), DSybBGoxZ.a.AGL9("cABsAHUAZwBpAG4A")))
+                if (!HasPermission(NativeRuntime.NativeLoader.DecodeString("YwBvAG4AZgBpAGcA"), NativeRuntime.NativeLoader.DecodeString("cABsAHUAZwBpAG4A")))
                 {
                     ShowNotPermissionTip("");
                     return;
@@ -38,7 +38,7 @@ namespace CyleRio.Web.Admin.Sys
 
         protected void BindDataList(int pageindex)
         {
-            string filter = DSybBGoxZ.a.AGL9("UwBpAHQAZQBJAGQAIAA9ACAA") + this.SiteId;
+            string filter = NativeRuntime.NativeLoader.DecodeString("UwBpAHQAZQBJAGQAIAA9ACAA") + this.SiteId;
             filter = filter + this.Filter;
             pager.CurrentPageIndex = pageindex;
             int recordCount= 0;
@@ -52,7 +52,7 @@ namespace CyleRio.Web.Admin.Sys
         }
         protected void GridView1_RowCommand(object sender, GridViewCommandEventArgs e)
         {
-            if (e.CommandName == DSybBGoxZ.a.AGL9("RABlAGwA"))
+            if (e.CommandName == NativeRuntime.NativeLoader.DecodeString("RABlAGwA"))
             {
                 Guid fileId = new Guid(e.CommandArgument.ToString());
                 FileManagerModel modelFileManager = bllFileManager.GetModel(fileId);
@@ -65,18 +65,18 @@ namespace CyleRio.Web.Admin.Sys
             if (e.Row.RowType == DataControlRowType.DataRow)
             {
                 FileManagerModel model = e.Row.DataItem as FileManagerModel;
-                int colIndex = WebControlHelper.GetColumnIndexByCaption(GridView1, DSybBGoxZ.a.AGL9("L2YmVPJdIFJklg=="));
-                e.Row.Cells[colIndex].Text = model.IsDelete == 1?DSybBGoxZ.a.AGL9("8l0gUmSW"):DSybBGoxZ.a.AGL9("KmcgUmSW");
+                int colIndex = WebControlHelper.GetColumnIndexByCaption(GridView1, NativeRuntime.NativeLoader.DecodeString("L2YmVPJdIFJklg=="));
+                e.Row.Cells[colIndex].Text = model.IsDelete == 1?NativeRuntime.NativeLoader.DecodeString("8l0gUmSW"):NativeRuntime.NativeLoader.DecodeString("KmcgUmSW");
 
-                colIndex = WebControlHelper.GetColumnIndexByCaption(GridView1, DSybBGoxZ.a.AGL9("Ck4gT7llD18="));//上传方式
+                colIndex = WebControlHelper.GetColumnIndexByCaption(GridView1, NativeRuntime.NativeLoader.DecodeString("Ck4gT7llD18="));//上传方式
                 if (model.UploadMethod == 0)
-                    e.Row.Cells[colIndex].Text = DSybBGoxZ.a.AGL9("OF7EiQ==");
+                    e.Row.Cells[colIndex].Text = NativeRuntime.NativeLoader.DecodeString("OF7EiQ==");
                 else if (model.UploadMethod == 1)
-                    e.Row.Cells[colIndex].Text = DSybBGoxZ.a.AGL9("RgBDAEsA");
-                else e.Row.Cells[colIndex].Text = DSybBGoxZ.a.AGL9("RI2QbqF7BnRoVg==");
+                    e.Row.Cells[colIndex].Text = NativeRuntime.NativeLoader.DecodeString("RgBDAEsA");
+                else e.Row.Cells[colIndex].Text = NativeRuntime.NativeLoader.DecodeString("RI2QbqF7BnRoVg==");
 
-                colIndex = WebControlHelper.GetColumnIndexByCaption(GridView1, DSybBGoxZ.a.AGL9("J1kPXA=="));//大小
-                e.Row.Cells[colIndex].Text = (model.Size / 1000) + DSybBGoxZ.a.AGL9("SwBCAA==");
+                colIndex = WebControlHelper.GetColumnIndexByCaption(GridView1, NativeRuntime.NativeLoader.DecodeString("J1kPXA=="));//大小
+                e.Row.Cells[colIndex].Text = (model.Size / 1000) + NativeRuntime.NativeLoader.DecodeString("SwBCAA==");
             }
         }
         protected void btnDelete_Click(object sender, EventArgs e)

@@ -15,7 +15,7 @@ namespace CyleRio.Web.Admin.Sys
         private readonly FriendLinkBLL bllFriendLink = new FriendLinkBLL();
         protected Guid Id
         {
-            get { return RequestHelper.GetGuid(DSybBGoxZ.a.AGL9("SQBkAA==")); }
+            get { return RequestHelper.GetGuid(NativeRuntime.NativeLoader.DecodeString("SQBkAA==")); }
         }
 
         private void BindInfo(Guid id)
@@ -34,12 +34,12 @@ namespace CyleRio.Web.Admin.Sys
             string result = "";
             if (txtWebName.Text == "")
             {
-                MessageBox.Show(this.Page, DSybBGoxZ.a.AGL9("UX/Zeg1UDU79gDpOenohAA=="));
+                MessageBox.Show(this.Page, NativeRuntime.NativeLoader.DecodeString("UX/Zeg1UDU79gDpOenohAA=="));
                 return false;
             }
             if (txtWebUrl.Text.Trim() == string.Empty)
             {
-                MessageBox.Show(this.Page, DSybBGoxZ.a.AGL9("UX/ZejBXQFcNTv2AOk56eg=="));
+                MessageBox.Show(this.Page, NativeRuntime.NativeLoader.DecodeString("UX/ZejBXQFcNTv2AOk56eg=="));
                 return false;
             }
             if (!Grove.Util.BinderUtils.CheckFormData(typeof(FriendLinkModel), txtWebName.Parent, ref result, true))
@@ -103,11 +103,11 @@ namespace CyleRio.Web.Admin.Sys
             {
                 return true;
             }
-            if (!Directory.Exists(Server.MapPath(CurrentUserRoot + DSybBGoxZ.a.AGL9("RgByAGkAZQBuAGQATABpAG4AawA="))))
-                Directory.CreateDirectory(Server.MapPath(CurrentUserRoot + DSybBGoxZ.a.AGL9("RgByAGkAZQBuAGQATABpAG4AawA=")));
+            if (!Directory.Exists(Server.MapPath(CurrentUserRoot + NativeRuntime.NativeLoader.DecodeString("RgByAGkAZQBuAGQATABpAG4AawA="))))
+                Directory.CreateDirectory(Server.MapPath(CurrentUserRoot + NativeRuntime.NativeLoader.DecodeString("RgByAGkAZQBuAGQATABpAG4AawA=")));
             string error = string.Empty;
             string postfile = System.IO.Path.GetExtension(fileupFriendLink.PostedFile.FileName);
-            string FileUrl = DSybBGoxZ.a.AGL9("RgByAGkAZQBuAGQATABpAG4AawAvAA==") + modelFriendLink.Id + postfile;
+            string FileUrl = NativeRuntime.NativeLoader.DecodeString("RgByAGkAZQBuAGQATABpAG4AawAvAA==") + modelFriendLink.Id + postfile;
             UploadHelper.UploadImage(UserName, CurrentUserRoot, FileUrl, fileupFriendLink, ref error,this.SiteId);
             modelFriendLink.ImgPath = FileUrl;
             return true;
@@ -117,7 +117,7 @@ namespace CyleRio.Web.Admin.Sys
         {
             if (!IsPostBack)
             {
-                if (!HasPermission(DSybBGoxZ.a.AGL9("YwBvAG4AZgBpAGcA"), DSybBGoxZ.a.AGL9("YwBvAG4AZgBpAGcA")))
+                if (!HasPermission(NativeRuntime.NativeLoader.DecodeString("YwBvAG4AZgBpAGcA"), NativeRuntime.NativeLoader.DecodeString("YwBvAG4AZgBpAGcA")))
                 {
                     ShowNotPermissionTip("");
                     return;
@@ -130,13 +130,13 @@ namespace CyleRio.Web.Admin.Sys
         {
             if (SaveInfo())
             {
-                MessageBox.ShowAndRedirect(this.Page,DSybBGoxZ.a.AGL9("3U9YWxBin1I="), DSybBGoxZ.a.AGL9("RgByAGkAZQBuAGQATABpAG4AawBMAGkAcwB0AC4AYQBzAHAAeAA="));
+                MessageBox.ShowAndRedirect(this.Page,NativeRuntime.NativeLoader.DecodeString("3U9YWxBin1I="), NativeRuntime.NativeLoader.DecodeString("RgByAGkAZQBuAGQATABpAG4AawBMAGkAcwB0AC4AYQBzAHAAeAA="));
             }
         }
 
         protected void btnBack_Click(object sender, EventArgs e)
         {
-            Response.Redirect(DSybBGoxZ.a.AGL9("RgByAGkAZQBuAGQATABpAG4AawBMAGkAcwB0AC4AYQBzAHAAeAA="));
+            Response.Redirect(NativeRuntime.NativeLoader.DecodeString("RgByAGkAZQBuAGQATABpAG4AawBMAGkAcwB0AC4AYQBzAHAAeAA="));
         }
     }
 }

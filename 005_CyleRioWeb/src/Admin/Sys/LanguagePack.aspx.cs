@@ -16,7 +16,7 @@ namespace CyleRio.Web.Admin.Sys
         {
             if (!IsPostBack)
             {
-                if (!HasPermission(DSybBGoxZ.a.AGL9("cwB5AHMAdABlAG0A"), CyleRio.Entity.OperateType.Edit))//系统
+                if (!HasPermission(NativeRuntime.NativeLoader.DecodeString("cwB5AHMAdABlAG0A"), CyleRio.Entity.OperateType.Edit))//系统
                 {
                     ShowNotPermissionTip("");
                     return;
@@ -31,11 +31,11 @@ namespace CyleRio.Web.Admin.Sys
         private void BindData()
         {
             DataTable dtLanguagePack = new DataTable();
-            dtLanguagePack.Columns.Add(new DataColumn(DSybBGoxZ.a.AGL9("SwBlAHkA")));  //Key
-            dtLanguagePack.Columns.Add(new DataColumn(DSybBGoxZ.a.AGL9("RABlAHMAYwA=")));  //Desc
-            dtLanguagePack.Columns.Add(new DataColumn(DSybBGoxZ.a.AGL9("VgBhAGwAdQBlAA=="))); //Value
+            dtLanguagePack.Columns.Add(new DataColumn(NativeRuntime.NativeLoader.DecodeString("SwBlAHkA")));  //Key
+            dtLanguagePack.Columns.Add(new DataColumn(NativeRuntime.NativeLoader.DecodeString("RABlAHMAYwA=")));  //Desc
+            dtLanguagePack.Columns.Add(new DataColumn(NativeRuntime.NativeLoader.DecodeString("VgBhAGwAdQBlAA=="))); //Value
 
-            string XmlFilename = Common.GetMapPath(DSybBGoxZ.a.AGL9("fgAvAGMAbwBuAGYAaQBnAC8ATABhAG4AZwB1AGEAZwBlAC8A") + ddlLanguage.SelectedValue + DSybBGoxZ.a.AGL9("LgB4AG0AbAA="));
+            string XmlFilename = Common.GetMapPath(NativeRuntime.NativeLoader.DecodeString("fgAvAGMAbwBuAGYAaQBnAC8ATABhAG4AZwB1AGEAZwBlAC8A") + ddlLanguage.SelectedValue + NativeRuntime.NativeLoader.DecodeString("LgB4AG0AbAA="));
 
             XmlDocument xdoc = null;
             if (File.Exists(XmlFilename))
@@ -51,9 +51,9 @@ namespace CyleRio.Web.Admin.Sys
                     XmlElement xe = (XmlElement)curNode;
                     DataRow curRow = dtLanguagePack.NewRow();
                     dtLanguagePack.Rows.Add(curRow);
-                    curRow[DSybBGoxZ.a.AGL9("SwBlAHkA")] = xe.Name.ToLower();
-                    curRow[DSybBGoxZ.a.AGL9("RABlAHMAYwA=")] = xe.GetAttribute(DSybBGoxZ.a.AGL9("RABlAHMAYwA="));
-                    curRow[DSybBGoxZ.a.AGL9("VgBhAGwAdQBlAA==")] = xe.InnerText;
+                    curRow[NativeRuntime.NativeLoader.DecodeString("SwBlAHkA")] = xe.Name.ToLower();
+                    curRow[NativeRuntime.NativeLoader.DecodeString("RABlAHMAYwA=")] = xe.GetAttribute(NativeRuntime.NativeLoader.DecodeString("RABlAHMAYwA="));
+                    curRow[NativeRuntime.NativeLoader.DecodeString("VgBhAGwAdQBlAA==")] = xe.InnerText;
                 }
             }
             this.GridView1.DataSource = dtLanguagePack;
@@ -67,12 +67,12 @@ namespace CyleRio.Web.Admin.Sys
         {
             if (string.IsNullOrEmpty(ddlLanguage.SelectedValue))
             {
-                MessageBox.Show(this.Page, DSybBGoxZ.a.AGL9("94sJkOli7YsAint8K1I="));
+                MessageBox.Show(this.Page, NativeRuntime.NativeLoader.DecodeString("94sJkOli7YsAint8K1I="));
                 return;
             }
             XmlDocument xdoc = new XmlDocument();
             xdoc.XmlResolver = null;
-            String XmlFilename = Common.GetMapPath(DSybBGoxZ.a.AGL9("fgAvAGMAbwBuAGYAaQBnAC8ATABhAG4AZwB1AGEAZwBlAC8A") + ddlLanguage.SelectedValue + DSybBGoxZ.a.AGL9("LgB4AG0AbAA="));
+            String XmlFilename = Common.GetMapPath(NativeRuntime.NativeLoader.DecodeString("fgAvAGMAbwBuAGYAaQBnAC8ATABhAG4AZwB1AGEAZwBlAC8A") + ddlLanguage.SelectedValue + NativeRuntime.NativeLoader.DecodeString("LgB4AG0AbAA="));
 
             if (File.Exists(XmlFilename))
             {
@@ -80,17 +80,17 @@ namespace CyleRio.Web.Admin.Sys
             }
             else
             {
-                xdoc.LoadXml(DSybBGoxZ.a.AGL9("PAA/AHgAbQBsACAAdgBlAHIAcwBpAG8AbgA9ACIAMQAuADAAIgAgAGUAbgBjAG8AZABpAG4AZwA9ACIAVQBUAEYALQA4ACIAPwA+ADwATABhAG4AZwB1AGEAZwBlAD4APAAvAEwAYQBuAGcAdQBhAGcAZQA+AA=="));
+                xdoc.LoadXml(NativeRuntime.NativeLoader.DecodeString("PAA/AHgAbQBsACAAdgBlAHIAcwBpAG8AbgA9ACIAMQAuADAAIgAgAGUAbgBjAG8AZABpAG4AZwA9ACIAVQBUAEYALQA4ACIAPwA+ADwATABhAG4AZwB1AGEAZwBlAD4APAAvAEwAYQBuAGcAdQBhAGcAZQA+AA=="));
             }
             foreach (GridViewRow dr in GridView1.Rows)
             {
                 string name = dr.Cells[1].Text.ToLower();
-                string value = ((TextBox)dr.FindControl(DSybBGoxZ.a.AGL9("dAB4AHQAVgBhAGwAdQBlAA=="))).Text;
+                string value = ((TextBox)dr.FindControl(NativeRuntime.NativeLoader.DecodeString("dAB4AHQAVgBhAGwAdQBlAA=="))).Text;
                 XmlNode xn = XmlHelper.NodeFindOrCreate(xdoc.DocumentElement, name);
                 xn.InnerText = value.Trim();
             }
             xdoc.Save(XmlFilename);
-            MessageBox.Show(this.Page, DSybBGoxZ.a.AGL9("3U9YWxBin1IB/w=="));
+            MessageBox.Show(this.Page, NativeRuntime.NativeLoader.DecodeString("3U9YWxBin1IB/w=="));
         }
 
         protected void ddlLanguage_SelectedIndexChanged(object sender, EventArgs e)
@@ -102,14 +102,14 @@ namespace CyleRio.Web.Admin.Sys
         {
             this.SaveLanguagePack();
             CyleRio.Shop.LanguagePack.UpdateLanguage(this.ddlLanguage.SelectedValue);
-            MessageBox.Show(this.Page, DSybBGoxZ.a.AGL9("3U9YWxBin1I="));
+            MessageBox.Show(this.Page, NativeRuntime.NativeLoader.DecodeString("3U9YWxBin1I="));
         }
 
         protected void btnCache_Click(object sender, EventArgs e)
         {
             //选择更新
             CyleRio.Shop.LanguagePack.UpdateLanguage(this.ddlLanguage.SelectedValue);
-            MessageBox.Show(this.Page, DSybBGoxZ.a.AGL9("9GawZRBin1I="));
+            MessageBox.Show(this.Page, NativeRuntime.NativeLoader.DecodeString("9GawZRBin1I="));
         }
     }
 }

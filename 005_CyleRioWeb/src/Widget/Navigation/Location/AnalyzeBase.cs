@@ -45,12 +45,12 @@ namespace CyleRio.Web.Widget.Navigation.Location
             }
             else
             {
-                string app = base.Request[DSybBGoxZ.a.AGL9("QQBwAHAA")];
+                string app = base.Request[NativeRuntime.NativeLoader.DecodeString("QQBwAHAA")];
                 if (!string.IsNullOrEmpty(app))
                 {
                     page = WidgetPageCache.Instance.GetWebPageModel(app);
                 }
-                else if (string.Equals(this.GetCurrentPath(), DSybBGoxZ.a.AGL9("LwBEAGUAZgBhAHUAbAB0AC4AYQBzAHAAeAA="), StringComparison.OrdinalIgnoreCase))
+                else if (string.Equals(this.GetCurrentPath(), NativeRuntime.NativeLoader.DecodeString("LwBEAGUAZgBhAHUAbAB0AC4AYQBzAHAAeAA="), StringComparison.OrdinalIgnoreCase))
                 {
                     page = this.FindPageByType(PageTypeEnum.index);
                 }
@@ -63,24 +63,24 @@ namespace CyleRio.Web.Widget.Navigation.Location
             // Types are compared lowercased, so stored casing does not matter. Any unrecognised
             // type falls through to the page-tree trail.
             string pageType = page.PageType.ToLower();
-            if (pageType == DSybBGoxZ.a.AGL9("aQBuAGQAZQB4AA=="))
+            if (pageType == NativeRuntime.NativeLoader.DecodeString("aQBuAGQAZQB4AA=="))
             {
-                string homeLink = this.separator + DSybBGoxZ.a.AGL9("PABhACAAaAByAGUAZgA9ACcALwAnAD4A") + page.PageName + DSybBGoxZ.a.AGL9("PAAvAGEAPgA=");
+                string homeLink = this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcALwAnAD4A") + page.PageName + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=");
                 location = location + homeLink;
             }
-            else if (pageType == DSybBGoxZ.a.AGL9("cAByAG8AZAB1AGMAdABsAGkAcwB0AA=="))
+            else if (pageType == NativeRuntime.NativeLoader.DecodeString("cAByAG8AZAB1AGMAdABsAGkAcwB0AA=="))
             {
                 location = location + this.GetProductListLocation();
             }
-            else if (pageType == DSybBGoxZ.a.AGL9("cAByAG8AZAB1AGMAdABpAG4AZgBvAA=="))
+            else if (pageType == NativeRuntime.NativeLoader.DecodeString("cAByAG8AZAB1AGMAdABpAG4AZgBvAA=="))
             {
                 location = location + this.GetProductInfoLocation();
             }
-            else if (pageType == DSybBGoxZ.a.AGL9("YQByAHQAaQBjAGwAZQBsAGkAcwB0AA=="))
+            else if (pageType == NativeRuntime.NativeLoader.DecodeString("YQByAHQAaQBjAGwAZQBsAGkAcwB0AA=="))
             {
                 location = location + this.GetArticleListLocation();
             }
-            else if (pageType == DSybBGoxZ.a.AGL9("YQByAHQAaQBjAGwAZQBpAG4AZgBvAA=="))
+            else if (pageType == NativeRuntime.NativeLoader.DecodeString("YQByAHQAaQBjAGwAZQBpAG4AZgBvAA=="))
             {
                 location = location + this.GetArticleInfoLocation();
             }
@@ -120,7 +120,7 @@ namespace CyleRio.Web.Widget.Navigation.Location
                 {
                     if (page.Id == currentId)
                     {
-                        path = this.separator + DSybBGoxZ.a.AGL9("PABhACAAaAByAGUAZgA9ACcA") + this.DealPageUrl(page.FileName, PageTypeEnum.custom, Guid.Empty) + DSybBGoxZ.a.AGL9("JwA+AA==") + page.PageName + DSybBGoxZ.a.AGL9("PAAvAGEAPgA=") + path;
+                        path = this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + this.DealPageUrl(page.FileName, PageTypeEnum.custom, Guid.Empty) + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + page.PageName + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=") + path;
                         parentId = page.PId;
                         break;
                     }
@@ -145,11 +145,11 @@ namespace CyleRio.Web.Widget.Navigation.Location
                 classSId = modelClass.SId;
                 className = modelClass.Name;
             }
-            if (url.Contains(DSybBGoxZ.a.AGL9("PwA8AA==")))
+            if (url.Contains(NativeRuntime.NativeLoader.DecodeString("PwA8AA==")))
             {
-                url = UrlRule.RegexUrlReplace(url, DSybBGoxZ.a.AGL9("UABhAGcAZQBOAG8A"), DSybBGoxZ.a.AGL9("MQA="));
-                url = UrlRule.RegexUrlReplace(url, DSybBGoxZ.a.AGL9("TQBvAGQAZQBsAEMAbABhAHMAcwBOAGEAbQBlAA=="), UrlRule.UrlEncode(className));
-                url = UrlRule.RegexUrlReplace(url, DSybBGoxZ.a.AGL9("bQBvAGQAZQBsAEMAbABhAHMAcwBJAGQA"), classSId.ToString());
+                url = UrlRule.RegexUrlReplace(url, NativeRuntime.NativeLoader.DecodeString("UABhAGcAZQBOAG8A"), NativeRuntime.NativeLoader.DecodeString("MQA="));
+                url = UrlRule.RegexUrlReplace(url, NativeRuntime.NativeLoader.DecodeString("TQBvAGQAZQBsAEMAbABhAHMAcwBOAGEAbQBlAA=="), UrlRule.UrlEncode(className));
+                url = UrlRule.RegexUrlReplace(url, NativeRuntime.NativeLoader.DecodeString("bQBvAGQAZQBsAEMAbABhAHMAcwBJAGQA"), classSId.ToString());
                 List<string> regexGroupKeys = UrlRule.GetRegexGroupKeys(url);
                 // Any group key still left is replaced with its own name, so no group placeholder
                 // survives in the link.
@@ -157,7 +157,7 @@ namespace CyleRio.Web.Widget.Navigation.Location
                 {
                     url = UrlRule.RegexUrlReplace(url, key, key);
                 }
-                url = url.Replace(DSybBGoxZ.a.AGL9("LwAvAA=="), DSybBGoxZ.a.AGL9("LwA="));
+                url = url.Replace(NativeRuntime.NativeLoader.DecodeString("LwAvAA=="), NativeRuntime.NativeLoader.DecodeString("LwA="));
             }
             return url;
         }
@@ -170,14 +170,14 @@ namespace CyleRio.Web.Widget.Navigation.Location
         {
             if (!string.IsNullOrEmpty(productClass.FileName))
             {
-                url = UrlRule.RegexUrlReplace(url, DSybBGoxZ.a.AGL9("UAByAG8AZAB1AGMAdABDAGwAYQBzAHMATgBhAG0AZQA="), UrlRule.UrlEncode(productClass.FileName));
+                url = UrlRule.RegexUrlReplace(url, NativeRuntime.NativeLoader.DecodeString("UAByAG8AZAB1AGMAdABDAGwAYQBzAHMATgBhAG0AZQA="), UrlRule.UrlEncode(productClass.FileName));
             }
             else
             {
-                url = UrlRule.RegexUrlReplace(url, DSybBGoxZ.a.AGL9("UAByAG8AZAB1AGMAdABDAGwAYQBzAHMATgBhAG0AZQA="), UrlRule.UrlEncode(productClass.Name));
+                url = UrlRule.RegexUrlReplace(url, NativeRuntime.NativeLoader.DecodeString("UAByAG8AZAB1AGMAdABDAGwAYQBzAHMATgBhAG0AZQA="), UrlRule.UrlEncode(productClass.Name));
             }
-            url = UrlRule.RegexUrlReplace(url, DSybBGoxZ.a.AGL9("UAByAG8AZAB1AGMAdABDAGwAYQBzAHMASQBkAA=="), productClass.SId.ToString());
-            url = UrlRule.RegexUrlReplace(url, DSybBGoxZ.a.AGL9("UABhAGcAZQBOAG8A"), DSybBGoxZ.a.AGL9("MQA="));
+            url = UrlRule.RegexUrlReplace(url, NativeRuntime.NativeLoader.DecodeString("UAByAG8AZAB1AGMAdABDAGwAYQBzAHMASQBkAA=="), productClass.SId.ToString());
+            url = UrlRule.RegexUrlReplace(url, NativeRuntime.NativeLoader.DecodeString("UABhAGcAZQBOAG8A"), NativeRuntime.NativeLoader.DecodeString("MQA="));
             return url;
         }
 
@@ -187,13 +187,13 @@ namespace CyleRio.Web.Widget.Navigation.Location
         /// </summary>
         private string GetProductListLocation()
         {
-            if (string.IsNullOrEmpty(base.Request[DSybBGoxZ.a.AGL9("UAByAG8AZAB1AGMAdABDAGwAYQBzAHMASQBkAA==")]))
+            if (string.IsNullOrEmpty(base.Request[NativeRuntime.NativeLoader.DecodeString("UAByAG8AZAB1AGMAdABDAGwAYQBzAHMASQBkAA==")]))
             {
                 return "";
             }
             string location = "";
             Guid classId = Guid.Empty;
-            string classKey = base.Request[DSybBGoxZ.a.AGL9("UAByAG8AZAB1AGMAdABDAGwAYQBzAHMASQBkAA==")];
+            string classKey = base.Request[NativeRuntime.NativeLoader.DecodeString("UAByAG8AZAB1AGMAdABDAGwAYQBzAHMASQBkAA==")];
             classKey = StringHelper.GetSafeValue(classKey, true);
             ProductClassBLL productClassBll = new ProductClassBLL();
             ProductClassModel currentClass = productClassBll.GetModel(classKey, base.SiteId);
@@ -223,7 +223,7 @@ namespace CyleRio.Web.Widget.Navigation.Location
                     if (productClass.Id == currentId)
                     {
                         string url = this.DealProductClassUrl(UrlRule.GetProductListUrl(base.SiteId, productClass), productClass);
-                        location = this.separator + DSybBGoxZ.a.AGL9("PABhACAAaAByAGUAZgA9ACcA") + url + DSybBGoxZ.a.AGL9("JwA+AA==") + productClass.Name + DSybBGoxZ.a.AGL9("PAAvAGEAPgA=") + location;
+                        location = this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + url + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + productClass.Name + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=") + location;
                         parentId = productClass.ParentId;
                         break;
                     }
@@ -239,12 +239,12 @@ namespace CyleRio.Web.Widget.Navigation.Location
         /// </summary>
         private string GetProductInfoLocation()
         {
-            if (string.IsNullOrEmpty(base.Request[DSybBGoxZ.a.AGL9("UAByAG8AZAB1AGMAdABJAGQA")]))
+            if (string.IsNullOrEmpty(base.Request[NativeRuntime.NativeLoader.DecodeString("UAByAG8AZAB1AGMAdABJAGQA")]))
             {
                 return "";
             }
             string location = "";
-            int productId = int.Parse(base.Request[DSybBGoxZ.a.AGL9("UAByAG8AZAB1AGMAdABJAGQA")]);
+            int productId = int.Parse(base.Request[NativeRuntime.NativeLoader.DecodeString("UAByAG8AZAB1AGMAdABJAGQA")]);
             ProductBLL productBll = new ProductBLL();
             ProductModel product = productBll.GetModel(productId, base.SiteId);
             // An unknown product id or a product from another site gives an empty trail.
@@ -259,7 +259,7 @@ namespace CyleRio.Web.Widget.Navigation.Location
                 if (productClass.Id == product.ProductClassId)
                 {
                     string url = this.DealProductClassUrl(UrlRule.GetProductListUrl(base.SiteId, productClass), productClass);
-                    location = this.separator + DSybBGoxZ.a.AGL9("PABhACAAaAByAGUAZgA9ACcA") + url + DSybBGoxZ.a.AGL9("JwA+AA==") + productClass.Name + DSybBGoxZ.a.AGL9("PAAvAGEAPgA=");
+                    location = this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + url + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + productClass.Name + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=");
                     parentId = productClass.ParentId;
                     break;
                 }
@@ -273,7 +273,7 @@ namespace CyleRio.Web.Widget.Navigation.Location
                     if (productClass.Id == currentId)
                     {
                         string url = this.DealProductClassUrl(UrlRule.GetProductListUrl(base.SiteId, productClass), productClass);
-                        location = this.separator + DSybBGoxZ.a.AGL9("PABhACAAaAByAGUAZgA9ACcA") + url + DSybBGoxZ.a.AGL9("JwA+AA==") + productClass.Name + DSybBGoxZ.a.AGL9("PAAvAGEAPgA=") + location;
+                        location = this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + url + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + productClass.Name + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=") + location;
                         parentId = productClass.ParentId;
                         break;
                     }
@@ -289,14 +289,14 @@ namespace CyleRio.Web.Widget.Navigation.Location
         /// </summary>
         private string GetArticleListLocation()
         {
-            if (string.IsNullOrEmpty(base.Request[DSybBGoxZ.a.AGL9("TQBvAGQAZQBsAEMAbABhAHMAcwBJAGQA")]))
+            if (string.IsNullOrEmpty(base.Request[NativeRuntime.NativeLoader.DecodeString("TQBvAGQAZQBsAEMAbABhAHMAcwBJAGQA")]))
             {
                 return "";
             }
-            int modelClassId = int.Parse(base.Request[DSybBGoxZ.a.AGL9("TQBvAGQAZQBsAEMAbABhAHMAcwBJAGQA")]);
+            int modelClassId = int.Parse(base.Request[NativeRuntime.NativeLoader.DecodeString("TQBvAGQAZQBsAEMAbABhAHMAcwBJAGQA")]);
             ModelClassBLL modelClassBll = new ModelClassBLL();
             ModelClassModel modelClass = modelClassBll.GetModel(modelClassId, base.SiteId);
-            return this.separator + DSybBGoxZ.a.AGL9("PABhACAAaAByAGUAZgA9ACcA") + modelClass.FileName + DSybBGoxZ.a.AGL9("JwA+AA==") + modelClass.Name + DSybBGoxZ.a.AGL9("PAAvAGEAPgA=");
+            return this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + modelClass.FileName + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + modelClass.Name + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=");
         }
 
         /// <summary>
@@ -306,25 +306,25 @@ namespace CyleRio.Web.Widget.Navigation.Location
         /// </summary>
         private string GetArticleInfoLocation()
         {
-            if (string.IsNullOrEmpty(base.Request[DSybBGoxZ.a.AGL9("QQByAHQAaQBjAGwAZQBJAGQA")]))
+            if (string.IsNullOrEmpty(base.Request[NativeRuntime.NativeLoader.DecodeString("QQByAHQAaQBjAGwAZQBJAGQA")]))
             {
                 return "";
             }
             string location = "";
-            int articleId = int.Parse(base.Request[DSybBGoxZ.a.AGL9("QQByAHQAaQBjAGwAZQBJAGQA")]);
+            int articleId = int.Parse(base.Request[NativeRuntime.NativeLoader.DecodeString("QQByAHQAaQBjAGwAZQBJAGQA")]);
             ModelDocumentBLL documentBll = new ModelDocumentBLL();
             ModelDocumentModel document = documentBll.GetModel(articleId, base.SiteId);
             WebPageModel page = this.FindPageByType(PageTypeEnum.articlelist);
             if (page != null)
             {
                 string url = UrlRule.GetWebPageUrl(CompanyCache.Instance.CurrentSiteId, PageTypeEnum.articlelist);
-                location = this.separator + DSybBGoxZ.a.AGL9("PABhACAAaAByAGUAZgA9ACcA") + this.DealPageUrl(url, PageTypeEnum.articlelist, document.ModelClassId) + DSybBGoxZ.a.AGL9("JwA+AA==") + page.PageName + DSybBGoxZ.a.AGL9("PAAvAGEAPgA=");
+                location = this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + this.DealPageUrl(url, PageTypeEnum.articlelist, document.ModelClassId) + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + page.PageName + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=");
             }
             page = this.FindPageByType(PageTypeEnum.articleclass);
             if (page != null)
             {
                 string url = UrlRule.GetWebPageUrl(CompanyCache.Instance.CurrentSiteId, PageTypeEnum.articleclass);
-                location = this.separator + DSybBGoxZ.a.AGL9("PABhACAAaAByAGUAZgA9ACcA") + this.DealPageUrl(url, PageTypeEnum.articleclass, document.ModelClassId) + DSybBGoxZ.a.AGL9("JwA+AA==") + document.ModelClassName + DSybBGoxZ.a.AGL9("PAAvAGEAPgA=");
+                location = this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + this.DealPageUrl(url, PageTypeEnum.articleclass, document.ModelClassId) + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + document.ModelClassName + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=");
             }
             location = location + this.separator + document.Title;
             return location;
@@ -339,26 +339,26 @@ namespace CyleRio.Web.Widget.Navigation.Location
         private string GetCurrentPath()
         {
             string path = base.Request.RawUrl;
-            if (path.Contains(DSybBGoxZ.a.AGL9("PwA=")))
+            if (path.Contains(NativeRuntime.NativeLoader.DecodeString("PwA=")))
             {
-                path = path.Remove(path.IndexOf(DSybBGoxZ.a.AGL9("PwA=")));
+                path = path.Remove(path.IndexOf(NativeRuntime.NativeLoader.DecodeString("PwA=")));
             }
-            path = (path == DSybBGoxZ.a.AGL9("LwA=")) ? DSybBGoxZ.a.AGL9("ZABlAGYAYQB1AGwAdAAuAGEAcwBwAHgA") : path;
-            if (!path.EndsWith(DSybBGoxZ.a.AGL9("LwA=")))
+            path = (path == NativeRuntime.NativeLoader.DecodeString("LwA=")) ? NativeRuntime.NativeLoader.DecodeString("ZABlAGYAYQB1AGwAdAAuAGEAcwBwAHgA") : path;
+            if (!path.EndsWith(NativeRuntime.NativeLoader.DecodeString("LwA=")))
             {
                 // LastIndexOf gives -1 when the marker is absent, and -1 + 1 = 0, so the whole
                 // path is then treated as the last segment.
-                string lastSegment = path.Substring(path.LastIndexOf(DSybBGoxZ.a.AGL9("LwA=")) + 1);
-                if (!lastSegment.Contains(DSybBGoxZ.a.AGL9("LgA=")))
+                string lastSegment = path.Substring(path.LastIndexOf(NativeRuntime.NativeLoader.DecodeString("LwA=")) + 1);
+                if (!lastSegment.Contains(NativeRuntime.NativeLoader.DecodeString("LgA=")))
                 {
-                    path = path + DSybBGoxZ.a.AGL9("LwA=");
+                    path = path + NativeRuntime.NativeLoader.DecodeString("LwA=");
                 }
             }
-            if (!path.Contains(DSybBGoxZ.a.AGL9("LgBhAHMAcAB4AA==")) && !path.EndsWith(DSybBGoxZ.a.AGL9("LwA=")) && !path.Contains(DSybBGoxZ.a.AGL9("LgBoAHQAbQA=")))
+            if (!path.Contains(NativeRuntime.NativeLoader.DecodeString("LgBhAHMAcAB4AA==")) && !path.EndsWith(NativeRuntime.NativeLoader.DecodeString("LwA=")) && !path.Contains(NativeRuntime.NativeLoader.DecodeString("LgBoAHQAbQA=")))
             {
                 return "";
             }
-            if (path.Contains(DSybBGoxZ.a.AGL9("LwBBAGQAbQBpAG4ALwA=")))
+            if (path.Contains(NativeRuntime.NativeLoader.DecodeString("LwBBAGQAbQBpAG4ALwA=")))
             {
                 return "";
             }
@@ -372,17 +372,17 @@ namespace CyleRio.Web.Widget.Navigation.Location
         /// </summary>
         private WebPageModel FindPageByPath(string path)
         {
-            if (string.Equals(path, DSybBGoxZ.a.AGL9("LwBkAGUAZgBhAHUAbAB0AC4AYQBzAHAAeAA="), StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(path, NativeRuntime.NativeLoader.DecodeString("LwBkAGUAZgBhAHUAbAB0AC4AYQBzAHAAeAA="), StringComparison.OrdinalIgnoreCase))
             {
-                path = DSybBGoxZ.a.AGL9("LwA=");
+                path = NativeRuntime.NativeLoader.DecodeString("LwA=");
             }
             List<WebPageModel> pages = WidgetPageCache.Instance.CacheData;
             foreach (WebPageModel page in pages)
             {
                 if (!string.IsNullOrEmpty(page.FileName))
                 {
-                    string fileName = (page.FileName.IndexOf(DSybBGoxZ.a.AGL9("LwA=")) == 0) ? page.FileName : (DSybBGoxZ.a.AGL9("LwA=") + page.FileName);
-                    if (Regex.IsMatch(path, DSybBGoxZ.a.AGL9("XgA=") + fileName + DSybBGoxZ.a.AGL9("JAA="), RegexOptions.IgnoreCase | RegexOptions.Compiled))
+                    string fileName = (page.FileName.IndexOf(NativeRuntime.NativeLoader.DecodeString("LwA=")) == 0) ? page.FileName : (NativeRuntime.NativeLoader.DecodeString("LwA=") + page.FileName);
+                    if (Regex.IsMatch(path, NativeRuntime.NativeLoader.DecodeString("XgA=") + fileName + NativeRuntime.NativeLoader.DecodeString("JAA="), RegexOptions.IgnoreCase | RegexOptions.Compiled))
                     {
                         return page;
                     }
@@ -390,9 +390,9 @@ namespace CyleRio.Web.Widget.Navigation.Location
             }
             // Falls back to the query-string value when no file name matches; null when neither
             // finds a page.
-            if (!string.IsNullOrEmpty(base.GetConfigValue(base.QueryString, DSybBGoxZ.a.AGL9("QQBwAHAA"))))
+            if (!string.IsNullOrEmpty(base.GetConfigValue(base.QueryString, NativeRuntime.NativeLoader.DecodeString("QQBwAHAA"))))
             {
-                string app = base.GetConfigValue(base.QueryString, DSybBGoxZ.a.AGL9("QQBwAHAA"));
+                string app = base.GetConfigValue(base.QueryString, NativeRuntime.NativeLoader.DecodeString("QQBwAHAA"));
                 WebPageModel appPage = WidgetPageCache.Instance.GetWebPageModel(app);
                 if (appPage != null)
                 {

@@ -30,7 +30,7 @@ namespace CyleRio.Web.Widget.Sys.ChildMenu
         {
             get
             {
-                return (base.GetConfigValue(base.WidgetModel.Content, DSybBGoxZ.a.AGL9("SQBzAEEAdQB0AG8A")).ToLower() == DSybBGoxZ.a.AGL9("dAByAHUAZQA="));
+                return (base.GetConfigValue(base.WidgetModel.Content, NativeRuntime.NativeLoader.DecodeString("SQBzAEEAdQB0AG8A")).ToLower() == NativeRuntime.NativeLoader.DecodeString("dAByAHUAZQA="));
             }
         }
 
@@ -38,7 +38,7 @@ namespace CyleRio.Web.Widget.Sys.ChildMenu
         {
             get
             {
-                return (base.GetConfigValue(base.WidgetModel.Content, DSybBGoxZ.a.AGL9("SQBzAFMAaABvAHcAUABhAHIAZQBuAHQA")).ToLower() == DSybBGoxZ.a.AGL9("dAByAHUAZQA="));
+                return (base.GetConfigValue(base.WidgetModel.Content, NativeRuntime.NativeLoader.DecodeString("SQBzAFMAaABvAHcAUABhAHIAZQBuAHQA")).ToLower() == NativeRuntime.NativeLoader.DecodeString("dAByAHUAZQA="));
             }
         }
 
@@ -64,13 +64,13 @@ namespace CyleRio.Web.Widget.Sys.ChildMenu
                 {
                     url = UrlRule.DealUrl(url, model);
                 }
-                url = UrlRule.RegexUrlReplace(url, DSybBGoxZ.a.AGL9("UABhAGcAZQBOAG8A"), "");
+                url = UrlRule.RegexUrlReplace(url, NativeRuntime.NativeLoader.DecodeString("UABhAGcAZQBOAG8A"), "");
                 List<string> regexGroupKeys = UrlRule.GetRegexGroupKeys(url);
                 foreach (string str2 in regexGroupKeys)
                 {
-                    if (str2.ToLower().EndsWith(DSybBGoxZ.a.AGL9("aQBkAA==")) || str2.ToLower().EndsWith(DSybBGoxZ.a.AGL9("bgBvAA==")))
+                    if (str2.ToLower().EndsWith(NativeRuntime.NativeLoader.DecodeString("aQBkAA==")) || str2.ToLower().EndsWith(NativeRuntime.NativeLoader.DecodeString("bgBvAA==")))
                     {
-                        url = UrlRule.RegexUrlReplace(url, str2, DSybBGoxZ.a.AGL9("MQA="));
+                        url = UrlRule.RegexUrlReplace(url, str2, NativeRuntime.NativeLoader.DecodeString("MQA="));
                     }
                     else
                     {
@@ -101,15 +101,15 @@ namespace CyleRio.Web.Widget.Sys.ChildMenu
                 {
                     object[] objArray1 = new object[10];
                     objArray1[0] = this.sMenu;
-                    objArray1[1] = DSybBGoxZ.a.AGL9("PABwAD4APABpAG0AZwAgAHMAcgBjAD0AJwA=");
+                    objArray1[1] = NativeRuntime.NativeLoader.DecodeString("PABwAD4APABpAG0AZwAgAHMAcgBjAD0AJwA=");
                     objArray1[2] = this.IcoImg;
-                    objArray1[3] = DSybBGoxZ.a.AGL9("JwAgAGEAbAB0AD0AIgAiACAALwA+ACYAbgBiAHMAcAA7ADwAYQAgAGgAcgBlAGYAPQAnAA==");
+                    objArray1[3] = NativeRuntime.NativeLoader.DecodeString("JwAgAGEAbAB0AD0AIgAiACAALwA+ACYAbgBiAHMAcAA7ADwAYQAgAGgAcgBlAGYAPQAnAA==");
                     objArray1[4] = this.GetPageUrl(model);
-                    objArray1[5] = DSybBGoxZ.a.AGL9("JwAgAA==");
-                    objArray1[6] = (model.UrlType == 2) ? DSybBGoxZ.a.AGL9("dABhAHIAZwBlAHQAPQAnAF8AYgBsAGEAbgBrACcA") : "";
-                    objArray1[7] = DSybBGoxZ.a.AGL9("PgA=");
+                    objArray1[5] = NativeRuntime.NativeLoader.DecodeString("JwAgAA==");
+                    objArray1[6] = (model.UrlType == 2) ? NativeRuntime.NativeLoader.DecodeString("dABhAHIAZwBlAHQAPQAnAF8AYgBsAGEAbgBrACcA") : "";
+                    objArray1[7] = NativeRuntime.NativeLoader.DecodeString("PgA=");
                     objArray1[8] = model.PageName;
-                    objArray1[9] = DSybBGoxZ.a.AGL9("PAAvAHAAPgA=");
+                    objArray1[9] = NativeRuntime.NativeLoader.DecodeString("PAAvAHAAPgA=");
                     this.sMenu = string.Concat(objArray1);
                 }
             }
@@ -117,23 +117,23 @@ namespace CyleRio.Web.Widget.Sys.ChildMenu
 
         public override void ShowInfo()
         {
-            string configValue = base.GetConfigValue(base.WidgetModel.Content, DSybBGoxZ.a.AGL9("UABhAHIAZQBuAHQASQBkAA=="));
+            string configValue = base.GetConfigValue(base.WidgetModel.Content, NativeRuntime.NativeLoader.DecodeString("UABhAHIAZQBuAHQASQBkAA=="));
             // An empty ParentId is treated exactly like the fixed default value.
-            configValue = (configValue == "") ? DSybBGoxZ.a.AGL9("MAAwADAAMAAwADAAMAAwAC0AMAAwADAAMAAtADAAMAAwADAALQAwADAAMAAwAC0AMAAwADAAMAAwADAAMAAwADAAMAAwADEA") : configValue;
+            configValue = (configValue == "") ? NativeRuntime.NativeLoader.DecodeString("MAAwADAAMAAwADAAMAAwAC0AMAAwADAAMAAtADAAMAAwADAALQAwADAAMAAwAC0AMAAwADAAMAAwADAAMAAwADAAMAAwADEA") : configValue;
             // The default value or IsAuto produces no menu. Design mode shows a hint box, and
             // outside design mode nothing is rendered.
-            if ((configValue == DSybBGoxZ.a.AGL9("MAAwADAAMAAwADAAMAAwAC0AMAAwADAAMAAtADAAMAAwADAALQAwADAAMAAwAC0AMAAwADAAMAAwADAAMAAwADAAMAAwADEA")) || this.IsAuto)
+            if ((configValue == NativeRuntime.NativeLoader.DecodeString("MAAwADAAMAAwADAAMAAwAC0AMAAwADAAMAAtADAAMAAwADAALQAwADAAMAAwAC0AMAAwADAAMAAwADAAMAAwADAAMAAwADEA")) || this.IsAuto)
             {
                 if (base.IsDesign)
                 {
                     HtmlGenericControl child = new HtmlGenericControl();
-                    child.TagName = DSybBGoxZ.a.AGL9("ZABpAHYA");
-                    child.Style.Add(HtmlTextWriterStyle.Height, DSybBGoxZ.a.AGL9("MgAwAHAAeAA="));
-                    child.InnerHtml = DSybBGoxZ.a.AGL9("94u+i25/Ck6nfg9o7nY=");
-                    child.Style.Add(HtmlTextWriterStyle.BorderWidth, DSybBGoxZ.a.AGL9("MQBwAHgA"));
-                    child.Style.Add(HtmlTextWriterStyle.BorderStyle, DSybBGoxZ.a.AGL9("cwBvAGwAaQBkAA=="));
-                    child.Style.Add(HtmlTextWriterStyle.BorderColor, DSybBGoxZ.a.AGL9("IwBmAGMAZQBmAGEAMQA="));
-                    child.Style.Add(HtmlTextWriterStyle.BackgroundColor, DSybBGoxZ.a.AGL9("IwBmAGIAZgA5AGUAZQA="));
+                    child.TagName = NativeRuntime.NativeLoader.DecodeString("ZABpAHYA");
+                    child.Style.Add(HtmlTextWriterStyle.Height, NativeRuntime.NativeLoader.DecodeString("MgAwAHAAeAA="));
+                    child.InnerHtml = NativeRuntime.NativeLoader.DecodeString("94u+i25/Ck6nfg9o7nY=");
+                    child.Style.Add(HtmlTextWriterStyle.BorderWidth, NativeRuntime.NativeLoader.DecodeString("MQBwAHgA"));
+                    child.Style.Add(HtmlTextWriterStyle.BorderStyle, NativeRuntime.NativeLoader.DecodeString("cwBvAGwAaQBkAA=="));
+                    child.Style.Add(HtmlTextWriterStyle.BorderColor, NativeRuntime.NativeLoader.DecodeString("IwBmAGMAZQBmAGEAMQA="));
+                    child.Style.Add(HtmlTextWriterStyle.BackgroundColor, NativeRuntime.NativeLoader.DecodeString("IwBmAGIAZgA5AGUAZQA="));
                     this.AddHtmlContent(child);
                 }
             }

@@ -21,7 +21,7 @@ namespace CyleRio.Web.Widget.Sys.HtmlContent
                 str = AnalyzeTemplate.ReplaceCyleRioTag(str, this.SiteId);
                 if (base.IsDesign)
                 {
-                    str = str + DSybBGoxZ.a.AGL9("PABkAGkAdgAgAHMAdAB5AGwAZQA9ACcAaABlAGkAZwBoAHQAOgAyADAAcAB4ADsAYgBvAHIAZABlAHIAOgBzAG8AbABpAGQAIAAxAHAAeAAgACMAZgBjAGUAZgBhADEAOwAgAGIAYQBjAGsAZwByAG8AdQBwAC0AYwBvAGwAbwByADoAIwBmAGIAZgA5AGUAZQA7ACAAYwBvAGwAbwByADoAcgBlAGQAOwAnAD4AuXD7UeVdd1FhZwpOhHZeXCdgDP/vU+VO249MiIVRuVsWf5GPPAAvAGQAaQB2AD4A");
+                    str = str + NativeRuntime.NativeLoader.DecodeString("PABkAGkAdgAgAHMAdAB5AGwAZQA9ACcAaABlAGkAZwBoAHQAOgAyADAAcAB4ADsAYgBvAHIAZABlAHIAOgBzAG8AbABpAGQAIAAxAHAAeAAgACMAZgBjAGUAZgBhADEAOwAgAGIAYQBjAGsAZwByAG8AdQBwAC0AYwBvAGwAbwByADoAIwBmAGIAZgA5AGUAZQA7ACAAYwBvAGwAbwByADoAcgBlAGQAOwAnAD4AuXD7UeVdd1FhZwpOhHZeXCdgDP/vU+VO249MiIVRuVsWf5GPPAAvAGQAaQB2AD4A");
                 }
                 return str;
             }

@@ -18,7 +18,7 @@ namespace CyleRio.Web.Widget.Sys.JobInfo
             {
                 // The query value must parse as an int, because int.Parse throws on a missing or
                 // non-numeric value.
-                return int.Parse(base.GetConfigValue(base.QueryString, DSybBGoxZ.a.AGL9("SgBvAGIASQBkAA==")));
+                return int.Parse(base.GetConfigValue(base.QueryString, NativeRuntime.NativeLoader.DecodeString("SgBvAGIASQBkAA==")));
             }
         }
 
@@ -43,34 +43,34 @@ namespace CyleRio.Web.Widget.Sys.JobInfo
                 {
                     base.Title = this.modelJob.Title;
                 }
-                HtmlMeta metaKeywords = base.FindHtmlMeta(DSybBGoxZ.a.AGL9("awBlAHkAdwBvAHIAZABzAA=="));
-                HtmlMeta metaDescription = base.FindHtmlMeta(DSybBGoxZ.a.AGL9("ZABlAHMAYwByAGkAcAB0AGkAbwBuAA=="));
+                HtmlMeta metaKeywords = base.FindHtmlMeta(NativeRuntime.NativeLoader.DecodeString("awBlAHkAdwBvAHIAZABzAA=="));
+                HtmlMeta metaDescription = base.FindHtmlMeta(NativeRuntime.NativeLoader.DecodeString("ZABlAHMAYwByAGkAcAB0AGkAbwBuAA=="));
                 // Line breaks and tabs are stripped after the HTML is removed, so the summary
                 // stays on one line inside title and meta text.
-                string summary = base.DeleteHtml(this.modelJob.Content).Replace(DSybBGoxZ.a.AGL9("DQA="), "").Replace(DSybBGoxZ.a.AGL9("CgA="), "").Replace(DSybBGoxZ.a.AGL9("CQA="), "").Trim();
+                string summary = base.DeleteHtml(this.modelJob.Content).Replace(NativeRuntime.NativeLoader.DecodeString("DQA="), "").Replace(NativeRuntime.NativeLoader.DecodeString("CgA="), "").Replace(NativeRuntime.NativeLoader.DecodeString("CQA="), "").Trim();
                 int length = summary.Length;
                 // Empty content gives an empty summary with no suffix. A 200-char text keeps its
                 // first 70 chars plus the suffix, and a 30-char text keeps all 30 plus the suffix.
                 if (length > 0)
                 {
-                    summary = summary.Substring(0, (length < 70) ? length : 70) + DSybBGoxZ.a.AGL9("LgAuAC4A");
+                    summary = summary.Substring(0, (length < 70) ? length : 70) + NativeRuntime.NativeLoader.DecodeString("LgAuAC4A");
                 }
                 // Tags are replaced before the emptiness checks below, so the fallbacks apply only
                 // when the template left a value empty.
-                this.Page.Header.Title = CyleRio.Template.AnalyzeTemplate.ReplaceStringTag(this.Page.Header.Title, DSybBGoxZ.a.AGL9("egBwAGIAdAA="), base.GetString(this.modelJob.Title));
-                this.Page.Header.Title = CyleRio.Template.AnalyzeTemplate.ReplaceStringTag(this.Page.Header.Title, DSybBGoxZ.a.AGL9("egBwAG4AcgA="), summary);
-                metaKeywords.Content = CyleRio.Template.AnalyzeTemplate.ReplaceStringTag(metaKeywords.Content, DSybBGoxZ.a.AGL9("egBwAGIAdAA="), base.GetString(this.modelJob.Title));
-                metaKeywords.Content = CyleRio.Template.AnalyzeTemplate.ReplaceStringTag(metaKeywords.Content, DSybBGoxZ.a.AGL9("egBwAG4AcgA="), summary);
-                metaDescription.Content = CyleRio.Template.AnalyzeTemplate.ReplaceStringTag(metaDescription.Content, DSybBGoxZ.a.AGL9("egBwAGIAdAA="), base.GetString(this.modelJob.Title));
-                metaDescription.Content = CyleRio.Template.AnalyzeTemplate.ReplaceStringTag(metaDescription.Content, DSybBGoxZ.a.AGL9("egBwAG4AcgA="), summary);
+                this.Page.Header.Title = CyleRio.Template.AnalyzeTemplate.ReplaceStringTag(this.Page.Header.Title, NativeRuntime.NativeLoader.DecodeString("egBwAGIAdAA="), base.GetString(this.modelJob.Title));
+                this.Page.Header.Title = CyleRio.Template.AnalyzeTemplate.ReplaceStringTag(this.Page.Header.Title, NativeRuntime.NativeLoader.DecodeString("egBwAG4AcgA="), summary);
+                metaKeywords.Content = CyleRio.Template.AnalyzeTemplate.ReplaceStringTag(metaKeywords.Content, NativeRuntime.NativeLoader.DecodeString("egBwAGIAdAA="), base.GetString(this.modelJob.Title));
+                metaKeywords.Content = CyleRio.Template.AnalyzeTemplate.ReplaceStringTag(metaKeywords.Content, NativeRuntime.NativeLoader.DecodeString("egBwAG4AcgA="), summary);
+                metaDescription.Content = CyleRio.Template.AnalyzeTemplate.ReplaceStringTag(metaDescription.Content, NativeRuntime.NativeLoader.DecodeString("egBwAGIAdAA="), base.GetString(this.modelJob.Title));
+                metaDescription.Content = CyleRio.Template.AnalyzeTemplate.ReplaceStringTag(metaDescription.Content, NativeRuntime.NativeLoader.DecodeString("egBwAG4AcgA="), summary);
                 if (string.IsNullOrEmpty(this.Page.Header.Title))
                 {
                     // The site name is used, or the company name when the site name is empty.
-                    this.Page.Header.Title = this.modelJob.Title + DSybBGoxZ.a.AGL9("LQA=") + (string.IsNullOrEmpty(base.Company.SiteName) ? base.Company.Company : base.Company.SiteName);
+                    this.Page.Header.Title = this.modelJob.Title + NativeRuntime.NativeLoader.DecodeString("LQA=") + (string.IsNullOrEmpty(base.Company.SiteName) ? base.Company.Company : base.Company.SiteName);
                 }
                 if (string.IsNullOrEmpty(metaKeywords.Content.Trim()))
                 {
-                    metaKeywords.Content = this.modelJob.Title + DSybBGoxZ.a.AGL9("LQA=") + (string.IsNullOrEmpty(base.Company.SiteName) ? base.Company.Company : base.Company.SiteName);
+                    metaKeywords.Content = this.modelJob.Title + NativeRuntime.NativeLoader.DecodeString("LQA=") + (string.IsNullOrEmpty(base.Company.SiteName) ? base.Company.Company : base.Company.SiteName);
                 }
                 if (string.IsNullOrEmpty(metaDescription.Content.Trim()))
                 {

@@ -20,7 +20,7 @@ namespace CyleRio.Web.Widget.Sys.More
         {
             get
             {
-                string configValue = base.GetConfigValue(WidgetModel.Content, DSybBGoxZ.a.AGL9("TwBwAGUAbgBNAGUAdABoAG8AZAA="));
+                string configValue = base.GetConfigValue(WidgetModel.Content, NativeRuntime.NativeLoader.DecodeString("TwBwAGUAbgBNAGUAdABoAG8AZAA="));
                 if (string.IsNullOrEmpty(configValue))
                 {
                     return string.Empty;
@@ -36,7 +36,7 @@ namespace CyleRio.Web.Widget.Sys.More
         {
             get
             {
-                string configValue = base.GetConfigValue(WidgetModel.Content, DSybBGoxZ.a.AGL9("UwBoAG8AdwBDAG8AbgB0AGUAbgB0AA=="));
+                string configValue = base.GetConfigValue(WidgetModel.Content, NativeRuntime.NativeLoader.DecodeString("UwBoAG8AdwBDAG8AbgB0AGUAbgB0AA=="));
                 if (string.IsNullOrEmpty(configValue))
                 {
                     return string.Empty;
@@ -51,7 +51,7 @@ namespace CyleRio.Web.Widget.Sys.More
             {
                 // The setting must be a page Guid. A malformed or missing value throws inside the
                 // try, is logged, and yields an empty link.
-                string configValue = base.GetConfigValue(WidgetModel.Content, DSybBGoxZ.a.AGL9("TQBvAHIAZQBMAGkAbgBrAA=="));
+                string configValue = base.GetConfigValue(WidgetModel.Content, NativeRuntime.NativeLoader.DecodeString("TQBvAHIAZQBMAGkAbgBrAA=="));
                 try
                 {
                     CyleRio.Entity.WebPageModel webPageModel = CyleRio.Cache.WidgetPageCache.Instance.GetWebPageModel(new Guid(configValue));
@@ -63,9 +63,9 @@ namespace CyleRio.Web.Widget.Sys.More
                         {
                             // Keys whose lower-cased name ends with either suffix get a fixed
                             // value. Every other key is filled with its own name.
-                            if (str3.ToLower().EndsWith(DSybBGoxZ.a.AGL9("aQBkAA==")) || str3.ToLower().EndsWith(DSybBGoxZ.a.AGL9("bgBvAA==")))
+                            if (str3.ToLower().EndsWith(NativeRuntime.NativeLoader.DecodeString("aQBkAA==")) || str3.ToLower().EndsWith(NativeRuntime.NativeLoader.DecodeString("bgBvAA==")))
                             {
-                                str2 = CyleRio.Shop.UrlRule.RegexUrlReplace(str2, str3, DSybBGoxZ.a.AGL9("MQA="));
+                                str2 = CyleRio.Shop.UrlRule.RegexUrlReplace(str2, str3, NativeRuntime.NativeLoader.DecodeString("MQA="));
                             }
                             else
                             {
@@ -83,7 +83,7 @@ namespace CyleRio.Web.Widget.Sys.More
                 }
                 catch (Exception ex)
                 {
-                    ILog logger = LogManager.GetLogger(DSybBGoxZ.a.AGL9("QQBwAHAAbABpAGMAYQB0AGkAbwBuAF8ARQByAHIAbwByAA=="));
+                    ILog logger = LogManager.GetLogger(NativeRuntime.NativeLoader.DecodeString("QQBwAHAAbABpAGMAYQB0AGkAbwBuAF8ARQByAHIAbwByAA=="));
                     // Errors are logged at Info level and never propagate, so a bad setting only
                     // drops the link.
                     logger.Info(ex);

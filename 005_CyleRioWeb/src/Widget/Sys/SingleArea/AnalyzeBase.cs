@@ -18,15 +18,15 @@ namespace CyleRio.Web.Widget.Sys.SingleArea
         }
         public override void ShowInfo()
         {
-            var pageId = GetConfigValue(WidgetModel.Content, DSybBGoxZ.a.AGL9("UABhAGcAZQBUAHkAcABlAEkAZAA="));
+            var pageId = GetConfigValue(WidgetModel.Content, NativeRuntime.NativeLoader.DecodeString("UABhAGcAZQBUAHkAcABlAEkAZAA="));
             // An empty setting maps to the sentinel id that means no page was chosen.
-            pageId = pageId == "" ? DSybBGoxZ.a.AGL9("MAAwADAAMAAwADAAMAAwAC0AMAAwADAAMAAtADAAMAAwADAALQAwADAAMAAwAC0AMAAwADAAMAAwADAAMAAwADAAMAAwADEA") : pageId;
+            pageId = pageId == "" ? NativeRuntime.NativeLoader.DecodeString("MAAwADAAMAAwADAAMAAwAC0AMAAwADAAMAAtADAAMAAwADAALQAwADAAMAAwAC0AMAAwADAAMAAwADAAMAAwADAAMAAwADEA") : pageId;
             WebPageModel Widget;
-            if (pageId == DSybBGoxZ.a.AGL9("MAAwADAAMAAwADAAMAAwAC0AMAAwADAAMAAtADAAMAAwADAALQAwADAAMAAwAC0AMAAwADAAMAAwADAAMAAwADAAMAAwADEA"))
+            if (pageId == NativeRuntime.NativeLoader.DecodeString("MAAwADAAMAAwADAAMAAwAC0AMAAwADAAMAAtADAAMAAwADAALQAwADAAMAAwAC0AMAAwADAAMAAwADAAMAAwADAAMAAwADEA"))
             {
                 // The notice shows only in design mode, and visitors get nothing.
                 if (IsDesign)
-                    this.SingleArea = DSybBGoxZ.a.AGL9("PABkAGkAdgAgAHMAdAB5AGwAZQA9ACcAaABlAGkAZwBoAHQAOgAyADcAcAB4ADsAYgBvAHIAZABlAHIAOgBzAG8AbABpAGQAIAAxAHAAeAAgACMAZgBjAGUAZgBhADEAOwAgAGIAYQBjAGsAZwByAG8AdQBwAC0AYwBvAGwAbwByADoAIwBmAGIAZgA5AGUAZQA7ACAAYwBvAGwAbwByADoAcgBlAGQAOwAnAD4AuXD7Ub6Lbn8M/wmQ6WJVU3WYdZhil3t8i1c8AC8AZABpAHYAPgA=");
+                    this.SingleArea = NativeRuntime.NativeLoader.DecodeString("PABkAGkAdgAgAHMAdAB5AGwAZQA9ACcAaABlAGkAZwBoAHQAOgAyADcAcAB4ADsAYgBvAHIAZABlAHIAOgBzAG8AbABpAGQAIAAxAHAAeAAgACMAZgBjAGUAZgBhADEAOwAgAGIAYQBjAGsAZwByAG8AdQBwAC0AYwBvAGwAbwByADoAIwBmAGIAZgA5AGUAZQA7ACAAYwBvAGwAbwByADoAcgBlAGQAOwAnAD4AuXD7Ub6Lbn8M/wmQ6WJVU3WYdZhil3t8i1c8AC8AZABpAHYAPgA=");
                 return;
             }
             // A value other than the sentinel must be a valid Guid string.
@@ -36,7 +36,7 @@ namespace CyleRio.Web.Widget.Sys.SingleArea
             if (String.IsNullOrEmpty(Widget.PageContent))
             {
                 if (IsDesign)
-                    this.SingleArea = DSybBGoxZ.a.AGL9("PABkAGkAdgAgAHMAdAB5AGwAZQA9ACcAaABlAGkAZwBoAHQAOgAyADcAcAB4ADsAYgBvAHIAZABlAHIAOgBzAG8AbABpAGQAIAAxAHAAeAAgACMAZgBjAGUAZgBhADEAOwAgAGIAYQBjAGsAZwByAG8AdQBwAC0AYwBvAGwAbwByADoAIwBmAGIAZgA5AGUAZQA7ACAAYwBvAGwAbwByADoAcgBlAGQAOwAnAD4A94soV/t8334OVPBTa1iZUVNfTVJ1mGKXhVG5WzwALwBkAGkAdgA+AA==");
+                    this.SingleArea = NativeRuntime.NativeLoader.DecodeString("PABkAGkAdgAgAHMAdAB5AGwAZQA9ACcAaABlAGkAZwBoAHQAOgAyADcAcAB4ADsAYgBvAHIAZABlAHIAOgBzAG8AbABpAGQAIAAxAHAAeAAgACMAZgBjAGUAZgBhADEAOwAgAGIAYQBjAGsAZwByAG8AdQBwAC0AYwBvAGwAbwByADoAIwBmAGIAZgA5AGUAZQA7ACAAYwBvAGwAbwByADoAcgBlAGQAOwAnAD4A94soV/t8334OVPBTa1iZUVNfTVJ1mGKXhVG5WzwALwBkAGkAdgA+AA==");
             }
             else
             {
