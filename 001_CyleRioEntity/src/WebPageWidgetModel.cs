@@ -1,6 +1,5 @@
 using System;
 using Grove.ORM;
-using Grove.Json;
 
 namespace CyleRio.Entity
 {
