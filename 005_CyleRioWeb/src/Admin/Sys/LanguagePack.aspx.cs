@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using System.IO;
 using CyleRio.Library;
 using System.Xml;
-using CyleRio.Shop.Admin;
 using CyleRio.Shop;
 
 namespace CyleRio.Web.Admin.Sys

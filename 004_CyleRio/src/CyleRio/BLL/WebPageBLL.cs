@@ -1,0 +1,8 @@
+using CyleRio.Entity;
+
+namespace CyleRio.BLL
+{
+    public class WebPageBLL : BaseBLL<WebPageModel>
+    {
+    }
+}
