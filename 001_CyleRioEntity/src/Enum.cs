@@ -31,7 +31,7 @@ namespace CyleRio.Entity {
     /// </summary>
     public enum PageTypeEnum {
         /// <summary>
-        /// Explicit values run 0 to 14 without gaps; adding 15 next keeps the range contiguous.
+        /// Explicit values run 0 to 16 without gaps; adding 17 next keeps the range contiguous.
         /// </summary>
         Index = 0,
 
@@ -61,6 +61,10 @@ namespace CyleRio.Entity {
 
         JobList = 13,
 
-        JobInfo = 14
+        JobInfo = 14,
+
+        ArticleClass = 15,
+
+        Custom = 16
     }
 }

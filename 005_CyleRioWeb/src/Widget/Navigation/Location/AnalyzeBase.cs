@@ -52,7 +52,7 @@ namespace CyleRio.Web.Widget.Navigation.Location
                 }
                 else if (string.Equals(this.GetCurrentPath(), NativeRuntime.NativeLoader.DecodeString("LwBEAGUAZgBhAHUAbAB0AC4AYQBzAHAAeAA="), StringComparison.OrdinalIgnoreCase))
                 {
-                    page = this.FindPageByType(PageTypeEnum.index);
+                    page = this.FindPageByType(PageTypeEnum.Index);
                 }
             }
             // When no page is resolved, the widget shows an empty trail rather than failing.
@@ -120,7 +120,7 @@ namespace CyleRio.Web.Widget.Navigation.Location
                 {
                     if (page.Id == currentId)
                     {
-                        path = this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + this.DealPageUrl(page.FileName, PageTypeEnum.custom, Guid.Empty) + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + page.PageName + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=") + path;
+                        path = this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + this.DealPageUrl(page.FileName, PageTypeEnum.Custom, Guid.Empty) + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + page.PageName + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=") + path;
                         parentId = page.PId;
                         break;
                     }
@@ -138,7 +138,7 @@ namespace CyleRio.Web.Widget.Navigation.Location
         {
             int classSId = 0;
             string className = string.Empty;
-            if (pageType == PageTypeEnum.articlelist || pageType == PageTypeEnum.articleclass)
+            if (pageType == PageTypeEnum.ArticleList || pageType == PageTypeEnum.ArticleClass)
             {
                 ModelClassBLL modelClassBll = new ModelClassBLL();
                 ModelClassModel modelClass = modelClassBll.GetModel(modelClassId);
@@ -314,17 +314,17 @@ namespace CyleRio.Web.Widget.Navigation.Location
             int articleId = int.Parse(base.Request[NativeRuntime.NativeLoader.DecodeString("QQByAHQAaQBjAGwAZQBJAGQA")]);
             ModelDocumentBLL documentBll = new ModelDocumentBLL();
             ModelDocumentModel document = documentBll.GetModel(articleId, base.SiteId);
-            WebPageModel page = this.FindPageByType(PageTypeEnum.articlelist);
+            WebPageModel page = this.FindPageByType(PageTypeEnum.ArticleList);
             if (page != null)
             {
-                string url = UrlRule.GetWebPageUrl(CompanyCache.Instance.CurrentSiteId, PageTypeEnum.articlelist);
-                location = this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + this.DealPageUrl(url, PageTypeEnum.articlelist, document.ModelClassId) + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + page.PageName + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=");
+                string url = UrlRule.GetWebPageUrl(CompanyCache.Instance.CurrentSiteId, PageTypeEnum.ArticleList);
+                location = this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + this.DealPageUrl(url, PageTypeEnum.ArticleList, document.ModelClassId) + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + page.PageName + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=");
             }
-            page = this.FindPageByType(PageTypeEnum.articleclass);
+            page = this.FindPageByType(PageTypeEnum.ArticleClass);
             if (page != null)
             {
-                string url = UrlRule.GetWebPageUrl(CompanyCache.Instance.CurrentSiteId, PageTypeEnum.articleclass);
-                location = this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + this.DealPageUrl(url, PageTypeEnum.articleclass, document.ModelClassId) + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + document.ModelClassName + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=");
+                string url = UrlRule.GetWebPageUrl(CompanyCache.Instance.CurrentSiteId, PageTypeEnum.ArticleClass);
+                location = this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + this.DealPageUrl(url, PageTypeEnum.ArticleClass, document.ModelClassId) + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + document.ModelClassName + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=");
             }
             location = location + this.separator + document.Title;
             return location;

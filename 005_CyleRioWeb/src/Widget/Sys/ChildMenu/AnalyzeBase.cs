@@ -50,7 +50,7 @@ namespace CyleRio.Web.Widget.Sys.ChildMenu
         private string GetPageUrl(WebPageModel model)
         {
             string url = string.Empty;
-            if (model.PageType == PageTypeEnum.link.ToString())
+            if (model.PageType == PageTypeEnum.Link.ToString())
             {
                 url = model.Url;
             }

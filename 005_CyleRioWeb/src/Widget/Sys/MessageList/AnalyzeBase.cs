@@ -18,7 +18,7 @@ namespace CyleRio.Web.Widget.Sys.MessageList
             string strWhere = CyleRio.Entity.AppConfig.GetRealTableName(NativeRuntime.NativeLoader.DecodeString("TQBlAHMAcwBhAGcAZQA=")) + NativeRuntime.NativeLoader.DecodeString("LgBTAGkAdABlAEkAZAA9AA==") + base.SiteId;
             // The setting is lower-cased first, so the match ignores case. On a match, the audit
             // condition is appended with an extra clause.
-            if (CyleRio.Cache.ConfigurationCache.Instance.GetConfigurationValue(CyleRio.Entity.ConfigurationEnum.AuditMsg).ToLower() == NativeRuntime.NativeLoader.DecodeString("dAByAHUAZQA="))
+            if (CyleRio.Cache.ConfigurationCache.Instance.GetConfigurationValue(CyleRio.Entity.ConfigurationEnum.Config_MessageAudit).ToLower() == NativeRuntime.NativeLoader.DecodeString("dAByAHUAZQA="))
             {
                 strWhere = strWhere + NativeRuntime.NativeLoader.DecodeString("IABhAG4AZAAgAA==") + CyleRio.Entity.AppConfig.GetRealTableName(NativeRuntime.NativeLoader.DecodeString("TQBlAHMAcwBhAGcAZQA=")) + NativeRuntime.NativeLoader.DecodeString("LgBJAHMAQQB1AGQAaQB0AD0AMQA=");
             }

@@ -1,0 +1,1 @@
+<%@ Application Language="C#" Inherits="CyleRio.Web.Global" %>

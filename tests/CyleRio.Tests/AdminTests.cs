@@ -1,0 +1,149 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace CyleRio.Tests
+{
+    [Collection("site")]
+    public class AdminTests
+    {
+        private const string Edit = "/Admin/Sys/FriendLinkEdit.aspx";
+        private const string List = "/Admin/Sys/FriendLinkList.aspx";
+        private static readonly byte[] Image = Enumerable.Repeat((byte)7, 2000).ToArray();
+        private readonly Site site;
+
+        public AdminTests(Site site)
+        {
+            this.site = site;
+        }
+
+        private string SaveLink(string path, string name, string url, byte[] image = null)
+        {
+            return site.PostBack(path, site.Get(path), "btnSave", new Dictionary<string, string> { { "txtWebName", name }, { "txtWebUrl", url } }, "fileupFriendLink", image, "logo.png");
+        }
+
+        private string Search(string name, string auditState = "")
+        {
+            return site.PostBack(List, site.Get(List), "btnSearch", new Dictionary<string, string> { { "txtWebName", name }, { "ddlAuditState", auditState } });
+        }
+
+        /// <summary>The address of the edit page of a listed link, from its edit command.</summary>
+        private string EditAddress(string listPage, int row)
+        {
+            return site.PostBack(List, listPage, "GridView1$ctl0" + (row + 2) + "$lbtnEdit").Replace("Location: ", "");
+        }
+
+        [Fact]
+        public void FriendLinkEditAddsEditsAndRejects()
+        {
+            Assert.Contains("location.href='FriendLinkList.aspx'", SaveLink(Edit, "Edit-A", "http://a.example/"));
+            Assert.Contains("location.href='FriendLinkList.aspx'", SaveLink(Edit, "Edit-B", "http://b.example/", Image));
+            foreach (string rejected in new[] { SaveLink(Edit, "", "http://c.example/"), SaveLink(Edit, "Edit-C", " "), SaveLink(Edit, "Edit-D", "not a url"), SaveLink(Edit, new string('x', 31), "http://e.example/") })
+            {
+                Assert.Contains("alert(", rejected);
+                Assert.DoesNotContain("location.href", rejected);
+            }
+            string list = Search("Edit-");
+            Assert.Equal(new[] { "Edit-A", "Edit-B" }, Site.Rows(list).Select(r => r[1]).OrderBy(n => n));
+
+            string address = EditAddress(list, Site.Rows(list).FindIndex(r => r[1] == "Edit-B"));
+            string editPage = site.Get(address);
+            Assert.Contains("value=\"Edit-B\"", editPage);
+            Assert.Contains("/UserFiles/1/FriendLink/", editPage);
+            SaveLink(address, "Edit-B2", "http://b2.example/");
+            Assert.Equal(new[] { "Edit-A", "Edit-B2" }, Site.Rows(Search("Edit-")).Select(r => r[1]).OrderBy(n => n));
+            Assert.Equal("Location: /Admin/Sys/FriendLinkList.aspx", site.PostBack(address, editPage, "btnBack"));
+        }
+
+        [Fact]
+        public void FriendLinkListSearchesAuditsAndDeletes()
+        {
+            foreach (string name in new[] { "List-1", "List-2", "List-3" })
+                SaveLink(Edit, name, "http://list.example/");
+            string list = Search("List-");
+            Assert.Equal(3, Site.Rows(list).Count);
+            Assert.Matches("<span class=\"info\">[^<]*3", list);
+            Assert.Contains("lbtnFreeze", list);
+            Assert.DoesNotContain("lbtnAudit", list);
+
+            list = site.PostBack(List, list, "GridView1$ctl02$lbtnFreeze");
+            Assert.Contains("GridView1$ctl02$lbtnAudit", list);
+            Assert.Single(Site.Rows(Search("List-", "2")));
+            string stateFrozen = Site.Rows(list)[0][4];
+            list = site.PostBack(List, list, "GridView1$ctl02$lbtnAudit");
+            Assert.NotEqual(stateFrozen, Site.Rows(list)[0][4]);
+            Assert.Empty(Site.Rows(Search("List-", "2")));
+
+            list = Search("List-");
+            string none = site.PostBack(List, list, "btnDelete");
+            Assert.Contains("alert(", none);
+            Assert.Equal(3, Site.Rows(none).Count);
+            list = site.PostBack(List, list, "btnDelete", new Dictionary<string, string> { { "GridView1$ctl02$chkItem", "on" }, { "GridView1$ctl03$chkItem", "on" } });
+            Assert.Single(Site.Rows(Search("List-")));
+            site.PostBack(List, Search("List-"), "GridView1$ctl02$lbtnDel");
+            Assert.Empty(Site.Rows(Search("List-")));
+        }
+
+        [Fact]
+        public void FileManagerListShowsDeletesAndPurges()
+        {
+            SaveLink(Edit, "File-A", "http://file.example/", Image);
+            string address = EditAddress(Search("File-A"), 0);
+            string id = Regex.Match(address, "Id=(.*)$").Groups[1].Value;
+            SaveLink(address, "File-A", "http://file.example/", Enumerable.Repeat((byte)1, 5000).ToArray());
+
+            List<string[]> rows = Site.Rows(site.Get("/Admin/Sys/FileManagerList.aspx")).Where(r => r[0].Contains(id)).ToList();
+            Assert.Equal(2, rows.Count);
+            Assert.NotEqual(rows[0][1], rows[1][1]);
+            Assert.Equal(rows[0][2], rows[1][2]);
+            Assert.Equal(new[] { "2KB", "5KB" }, rows.Select(r => r[3]).OrderBy(s => s));
+            string kept = rows.Single(r => r[3] == "5KB")[0];
+
+            string page = site.PostBack("/Admin/Sys/FileManagerList.aspx", site.Get("/Admin/Sys/FileManagerList.aspx"), "btnDelete");
+            rows = Site.Rows(page).Where(r => r[0].Contains(id)).ToList();
+            Assert.Equal(kept, Assert.Single(rows)[0]);
+            string file = Path.Combine(Site.WebRoot, kept.Substring(2));
+            Assert.True(File.Exists(file));
+            int row = Site.Rows(page).FindIndex(r => r[0] == kept);
+            page = site.PostBack("/Admin/Sys/FileManagerList.aspx", page, "GridView1$ctl" + (row + 2).ToString("00") + "$lbtnDel");
+            Assert.DoesNotContain(kept, page);
+            Assert.False(File.Exists(file));
+        }
+
+        [Fact]
+        public void LanguagePackShowsAndSavesAPack()
+        {
+            string file = Path.Combine(Site.WebRoot, "config", "Language", "en-us.xml");
+            string original = File.ReadAllText(file);
+            try
+            {
+                string page = site.Get("/Admin/Sys/LanguagePack.aspx");
+                page = site.PostBack("/Admin/Sys/LanguagePack.aspx", page, "ddlLanguage", new Dictionary<string, string> { { "ddlLanguage", "en-us" } });
+                string[] first = Site.Rows(page)[0];
+                Assert.Contains(first[1], original);
+                page = site.PostBack("/Admin/Sys/LanguagePack.aspx", page, "btnSave", new Dictionary<string, string> { { "GridView1$ctl02$txtValue", "Changed value" } });
+                Assert.Contains("alert(", page);
+                Assert.Contains(">Changed value</" + first[1] + ">", File.ReadAllText(file));
+            }
+            finally
+            {
+                File.WriteAllText(file, original);
+            }
+        }
+
+        [Fact]
+        public void AnotherOwnersSiteGetsTheTip()
+        {
+            site.Sql("INSERT INTO [Company] ([Id], [UserName], [Host], [Template], [Language]) VALUES (2, 'someone', 'other.example', 'default', 'en-us')");
+            foreach (string page in new[] { "FileManagerList", "FriendLinkEdit", "FriendLinkList", "LanguagePack" })
+            {
+                string html = site.Get("/Admin/Sys/" + page + ".aspx", "other.example");
+                Assert.Contains("class=\"tip\"", html);
+                Assert.DoesNotContain("__VIEWSTATE", html);
+                Assert.DoesNotContain("class=\"tip\"", site.Get("/Admin/Sys/" + page + ".aspx"));
+            }
+        }
+    }
+}
