@@ -62,6 +62,15 @@ namespace CyleRio.Tests
         }
 
         [Fact]
+        public void ShopPageTemplateMakesTheWidgetControl()
+        {
+            string control = new ShopPageTemplate().GetTemplate("default", "Sys/More", "<b><%= Link %></b>", 0);
+            Assert.StartsWith("<%@ Control Language=\"C#\" Inherits=\"CyleRio.Web.Widget.Sys.More.AnalyzeBase\" %>", control);
+            Assert.EndsWith("<b><%= Link %></b>", control);
+            Assert.Null(ShopPageTemplate.GetTemplateVarList("", "default"));
+        }
+
+        [Fact]
         public void TemplateTagsAreReplaced()
         {
             Assert.Equal("Job: Cook", AnalyzeTemplate.ReplaceStringTag("Job: {$title}", "title", "Cook"));

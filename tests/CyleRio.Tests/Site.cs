@@ -30,6 +30,7 @@ namespace CyleRio.Tests
             listener.Stop();
             File.Delete(Path.Combine(WebRoot, "App_Data", "cyle.db"));
             Run(port.ToString());
+            Sql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "widgets.sql")));
         }
 
         public void Dispose()

@@ -18,6 +18,7 @@ namespace CyleRio.Web.Widget
     public abstract class WidgetBase : UserControl
     {
         public int nAllCount;
+        private readonly List<Control> htmlContent = new List<Control>();
 
         public WebPageWidgetModel WidgetModel { get; set; }
 
@@ -39,6 +40,8 @@ namespace CyleRio.Web.Widget
                 writer.Write("<div class=\"title\">" + HttpUtility.HtmlEncode(Title) + "</div>");
             writer.Write("<div class=\"content\">");
             base.Render(writer);
+            foreach (Control control in htmlContent)
+                control.RenderControl(writer);
             writer.Write("</div></div>");
         }
 
@@ -196,9 +199,13 @@ namespace CyleRio.Web.Widget
             return LanguagePack.GetValue(Company.Language, key);
         }
 
+        /// <summary>
+        /// Adds a control rendered after the widget's template (a template's code blocks keep its
+        /// own controls as they are).
+        /// </summary>
         public void AddHtmlContent(Control control)
         {
-            Controls.Add(control);
+            htmlContent.Add(control);
         }
 
         /// <summary>

@@ -16,7 +16,8 @@ namespace CyleRio.Shop
         private static readonly Regex GroupStart = new Regex(@"\(\?<([A-Za-z_]\w*)>");
 
         /// <summary>
-        /// Replaces the named group with the value, the group's whole parentheses included.
+        /// Replaces the named group (its name's case ignored) with the value, the group's whole
+        /// parentheses included.
         /// </summary>
         public static string RegexUrlReplace(string url, string groupName, string value)
         {
@@ -24,7 +25,7 @@ namespace CyleRio.Shop
                 return url;
             foreach (Match match in GroupStart.Matches(url))
             {
-                if (match.Groups[1].Value != groupName)
+                if (!string.Equals(match.Groups[1].Value, groupName, StringComparison.OrdinalIgnoreCase))
                     continue;
                 int depth = 0;
                 for (int i = match.Index; i < url.Length; i++)
