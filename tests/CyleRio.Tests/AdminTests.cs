@@ -113,19 +113,22 @@ namespace CyleRio.Tests
         }
 
         [Fact]
-        public void LanguagePackShowsAndSavesAPack()
+        public void LanguagePackShowsSavesAndRefreshesAPack()
         {
-            string file = Path.Combine(Site.WebRoot, "config", "Language", "en-us.xml");
+            const string Path = "/Admin/Sys/LanguagePack.aspx";
+            string file = System.IO.Path.Combine(Site.WebRoot, "config", "Language", "zh-cn.xml");
             string original = File.ReadAllText(file);
             try
             {
-                string page = site.Get("/Admin/Sys/LanguagePack.aspx");
-                page = site.PostBack("/Admin/Sys/LanguagePack.aspx", page, "ddlLanguage", new Dictionary<string, string> { { "ddlLanguage", "en-us" } });
-                string[] first = Site.Rows(page)[0];
-                Assert.Contains(first[1], original);
-                page = site.PostBack("/Admin/Sys/LanguagePack.aspx", page, "btnSave", new Dictionary<string, string> { { "GridView1$ctl02$txtValue", "Changed value" } });
-                Assert.Contains("alert(", page);
-                Assert.Contains(">Changed value</" + first[1] + ">", File.ReadAllText(file));
+                string page = site.Get(Path);
+                Assert.Equal("nextpage", Site.Rows(page)[2][1]);
+                Assert.Contains("value=\"First\"", site.PostBack(Path, page, "ddlLanguage", new Dictionary<string, string> { { "ddlLanguage", "en-us" } }));
+                Assert.Contains("alert(", site.PostBack(Path, page, "btnSave", new Dictionary<string, string> { { "GridView1$ctl04$txtValue", "Onward" } }));
+                Assert.Contains(">Onward</nextpage>", File.ReadAllText(file));
+                Assert.Contains(">Onward</a>", site.Get("/Default.aspx?App=widgets"));
+                File.WriteAllText(file, original);
+                site.PostBack(Path, page, "btnCache");
+                Assert.DoesNotContain("Onward", site.Get("/Default.aspx?App=widgets"));
             }
             finally
             {

@@ -13,7 +13,7 @@ namespace CyleRio.BLL
     /// </summary>
     public class FileManagerBLL : BaseBLL<FileManagerModel>
     {
-        public new List<FileManagerModel> GetList(int pageSize, int pageIndex, ref int recordCount, string filter)
+        public List<FileManagerModel> GetList(int pageSize, int pageIndex, ref int recordCount, string filter)
         {
             return base.GetList(pageSize, pageIndex, out recordCount, filter);
         }

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Data;
 using CyleRio.Entity;
-using Grove.ORM;
 
 namespace CyleRio.Cache
 {
@@ -14,11 +12,7 @@ namespace CyleRio.Cache
 
         public string GetConfigurationValue(ConfigurationEnum key)
         {
-            List<ConfigurationModel> list = RequestCache.Get("Configuration", () =>
-            {
-                int count;
-                return new ConfigurationModel().GetList(0, 0, out count, "SiteId = " + SqlMarker.Create(DbType.Int32, CompanyCache.Instance.CurrentSiteId), null);
-            });
+            List<ConfigurationModel> list = RequestCache.SiteRows<ConfigurationModel>(null);
             ConfigurationModel model = list.Find(c => c.ConfigurationKey == key.ToString());
             return model == null ? "" : model.ConfigurationValue ?? "";
         }

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Data;
 using CyleRio.Entity;
-using Grove.ORM;
 
 namespace CyleRio.Cache
 {
@@ -16,11 +14,7 @@ namespace CyleRio.Cache
         {
             get
             {
-                return RequestCache.Get("ProductClass", () =>
-                {
-                    int count;
-                    return new ProductClassModel().GetList(0, 0, out count, "SiteId = " + SqlMarker.Create(DbType.Int32, CompanyCache.Instance.CurrentSiteId), "Sort");
-                });
+                return RequestCache.SiteRows<ProductClassModel>("Sort");
             }
         }
     }

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Web;
+using Grove.ORM;
 
 namespace CyleRio.Cache
 {
@@ -18,6 +21,18 @@ namespace CyleRio.Cache
             if (!context.Items.Contains(key))
                 context.Items[key] = load();
             return (T)context.Items[key];
+        }
+
+        /// <summary>
+        /// The rows of the current site in a model's table, in that order.
+        /// </summary>
+        public static List<T> SiteRows<T>(string order) where T : Entitybase<T>, new()
+        {
+            return Get(typeof(T).Name, () =>
+            {
+                int count;
+                return new T().GetList(0, 0, out count, "SiteId = " + SqlMarker.Create(DbType.Int32, CompanyCache.Instance.CurrentSiteId), order);
+            });
         }
     }
 }

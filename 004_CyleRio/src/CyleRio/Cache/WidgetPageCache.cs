@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using CyleRio.Entity;
-using Grove.ORM;
 
 namespace CyleRio.Cache
 {
@@ -17,11 +15,7 @@ namespace CyleRio.Cache
         {
             get
             {
-                return RequestCache.Get("WebPage", () =>
-                {
-                    int count;
-                    return new WebPageModel().GetList(0, 0, out count, "SiteId = " + SqlMarker.Create(DbType.Int32, CompanyCache.Instance.CurrentSiteId), "SortIndex");
-                });
+                return RequestCache.SiteRows<WebPageModel>("SortIndex");
             }
         }
 
