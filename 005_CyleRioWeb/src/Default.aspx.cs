@@ -44,18 +44,25 @@ namespace CyleRio.Web
             List<WebPageWidgetModel> widgets = new WebPageWidgetModel().GetList(0, 0, out count, "WebPageId = " + SqlMarker.Create(DbType.Guid, page.Id), "SortIndex");
             string theme = CompanyCache.Instance.CurrentCompanyModel.Template;
             ShopPageTemplate template = new ShopPageTemplate();
+            // All controls are written before the first LoadControl builds the folder; each is named
+            // after its text, so a changed template never reuses the build of an older text.
+            List<string> paths = new List<string>();
             foreach (WebPageWidgetModel model in widgets)
             {
-                string path = "~/Templates/" + theme + "/" + model.Id + ".ascx";
                 string text = template.GetTemplate(theme, model.ModuleName, model.Template, 0);
+                string path = "~/Templates/" + theme + "/" + model.Id + "-" + text.GetHashCode().ToString("x8") + ".ascx";
                 string file = Common.GetMapPath(path);
-                if (!File.Exists(file) || File.ReadAllText(file) != text)
+                if (!File.Exists(file))
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(file));
                     File.WriteAllText(file, text);
                 }
-                WidgetBase widget = (WidgetBase)new PageContext().LoadControl(path);
-                widget.WidgetModel = model;
+                paths.Add(path);
+            }
+            for (int i = 0; i < widgets.Count; i++)
+            {
+                WidgetBase widget = (WidgetBase)new PageContext().LoadControl(paths[i]);
+                widget.WidgetModel = widgets[i];
                 phWidgets.Controls.Add(widget);
             }
         }

@@ -65,7 +65,7 @@ namespace CyleRio.Tests
             string list = Search("List-");
             Assert.Equal(3, Site.Rows(list).Count);
             Assert.Matches("<span class=\"info\">[^<]*3", list);
-            Assert.Contains("lbtnFreeze", list);
+            Assert.Matches("lbtnFreeze[^>]*>[^<]+</a>", list);
             Assert.DoesNotContain("lbtnAudit", list);
 
             list = site.PostBack(List, list, "GridView1$ctl02$lbtnFreeze");
@@ -75,6 +75,10 @@ namespace CyleRio.Tests
             list = site.PostBack(List, list, "GridView1$ctl02$lbtnAudit");
             Assert.NotEqual(stateFrozen, Site.Rows(list)[0][4]);
             Assert.Empty(Site.Rows(Search("List-", "2")));
+
+            site.Sql("INSERT INTO [FriendLink] ([Id], [WebName], [CreateDate], [SiteId], [AuditState]) VALUES ('b1000000-0000-0000-0000-000000000001', 'Range-before', '2025-03-21 23:00:00', 1, 0), ('b1000000-0000-0000-0000-000000000002', 'Range-inside', '2025-03-22 00:00:00', 1, 0), ('b1000000-0000-0000-0000-000000000003', 'Range-after', '2025-04-04 00:00:00', 1, 0)");
+            list = site.PostBack(List, site.Get(List), "btnSearch", new Dictionary<string, string> { { "txtWebName", "Range-" }, { "txtUpDateStart", "2025-03-22" }, { "txtUpDateEnd", "2025-04-03" } });
+            Assert.Equal("Range-inside", Assert.Single(Site.Rows(list))[1]);
 
             list = Search("List-");
             string none = site.PostBack(List, list, "btnDelete");
@@ -101,7 +105,9 @@ namespace CyleRio.Tests
             Assert.Equal(new[] { "2KB", "5KB" }, rows.Select(r => r[3]).OrderBy(s => s));
             string kept = rows.Single(r => r[3] == "5KB")[0];
 
+            site.Sql("INSERT INTO [FileManager] ([Id], [Path], [IsDelete], [SiteId]) VALUES ('c1000000-0000-0000-0000-000000000001', '/UserFiles/2/x.png', 1, 2)");
             string page = site.PostBack("/Admin/Sys/FileManagerList.aspx", site.Get("/Admin/Sys/FileManagerList.aspx"), "btnDelete");
+            Assert.Equal(1, site.Sql("DELETE FROM [FileManager] WHERE [SiteId] = 2"));
             rows = Site.Rows(page).Where(r => r[0].Contains(id)).ToList();
             Assert.Equal(kept, Assert.Single(rows)[0]);
             string file = Path.Combine(Site.WebRoot, kept.Substring(2));

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -34,17 +33,13 @@ namespace CyleRio.Tests
         public void FilterValuesAreBoundAsParameters()
         {
             FriendLinkBLL bll = new FriendLinkBLL();
-            bll.Add(new FriendLinkModel { WebName = "O'Brien's", SiteId = 11, AuditState = 2, CreateDate = new DateTime(2026, 2, 1) });
-            bll.Add(new FriendLinkModel { WebName = "Other", SiteId = 11, CreateDate = new DateTime(2026, 4, 1) });
+            bll.Add(new FriendLinkModel { WebName = "O'Brien's", SiteId = 11 });
+            bll.Add(new FriendLinkModel { WebName = "Other", SiteId = 11 });
             int count = 0;
             string filter = "SiteId = 11" + FilterHelper.AddFilter("WebName", "O'Brien", DbType.String, CompareOption.Like);
             Assert.Equal("O'Brien's", Assert.Single(bll.GetList(10, 1, ref count, filter, "Id desc")).WebName);
-            filter = "SiteId = 11" + FilterHelper.AddFilter("FriendLink.CreateDate", "2026-03-01", DbType.DateTime, CompareOption.LessEquals)
-                + FilterHelper.AddFilter("AuditState", "2", DbType.Int32, CompareOption.Equal);
-            Assert.Equal("O'Brien's", Assert.Single(bll.GetList(10, 1, ref count, filter, null)).WebName);
             Assert.Equal("", FilterHelper.AddFilter("AuditState", "two", DbType.Int32, CompareOption.Equal));
             Assert.Equal("", FilterHelper.AddFilter("WebName", " ", DbType.String, CompareOption.Like));
-            Assert.Equal(2, bll.GetList(10, 1, ref count, "SiteId = 11" + FilterHelper.AddFilter("FriendLink.CreateDate", "2026-04-02", DbType.DateTime, CompareOption.Less), null).Count);
         }
 
         [Fact]

@@ -57,8 +57,8 @@ namespace CyleRio.Tests
             }
         }
 
-        /// <summary>Runs SQL on the site's database.</summary>
-        public void Sql(string sql)
+        /// <summary>Runs SQL on the site's database; the count of rows it changed.</summary>
+        public int Sql(string sql)
         {
             using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(WebRoot, "App_Data", "cyle.db")))
             {
@@ -66,7 +66,7 @@ namespace CyleRio.Tests
                 using (SqliteCommand command = connection.CreateCommand())
                 {
                     command.CommandText = sql;
-                    command.ExecuteNonQuery();
+                    return command.ExecuteNonQuery();
                 }
             }
         }

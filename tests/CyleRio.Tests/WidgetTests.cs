@@ -47,6 +47,15 @@ namespace CyleRio.Tests
             Assert.Contains("<div class=\"title\">Second box</div>", Box(page, "html2"));
             Assert.DoesNotContain("class=\"title\"", Box(page, "html1"));
             Assert.Contains("<em><i>own</i></em>", Box(page, "thirdparty2"));
+            site.Sql("UPDATE [WebPageWidget] SET [Template] = '<em>new <%= GetValue(\"Code\") %></em>' WHERE [ClassId] = 'thirdparty2'");
+            try
+            {
+                Assert.Contains("<em>new <i>own</i></em>", Box(site.Get(Widgets), "thirdparty2"));
+            }
+            finally
+            {
+                site.Sql("UPDATE [WebPageWidget] SET [Template] = '<em><%= GetValue(\"Code\") %></em>' WHERE [ClassId] = 'thirdparty2'");
+            }
             Assert.Contains("content=\"The home page\"", site.Get("/"));
         }
 
@@ -63,6 +72,15 @@ namespace CyleRio.Tests
             Assert.Contains("\"location\"> &gt; <a href='/product/Shoes/1_1.html'>Shoes</a> &gt; <a href='/product/boots-file/2_1.html'>Boots</a> &gt; Red Boot<", Box(site.Get("/item/5.html"), "location"));
             Assert.Contains("\"location\"> &gt; <a href='/news/3.html'>Tidings</a><", Box(site.Get("/news/3.html"), "location"));
             Assert.Contains("\"location\"> &gt; <a href='/news/3.html'>News</a> &gt; Big story<", Box(site.Get("/article/4.html"), "location"));
+            site.Sql("INSERT INTO [WebPage] ([Id], [PageName], [PId], [FileName], [UrlType], [SiteId], [SortIndex], [PageType], [App]) VALUES ('10000000-0000-0000-0000-000000000013', 'Classes', '00000000-0000-0000-0000-000000000000', '/classes.html', 1, 1, 11, 'ArticleClass', 'aclass')");
+            try
+            {
+                Assert.Contains("\"location\"> &gt; <a href='/news/3.html'>News</a> &gt; <a href='/classes.html'>Tidings</a> &gt; Big story<", Box(site.Get("/article/4.html"), "location"));
+            }
+            finally
+            {
+                site.Sql("DELETE FROM [WebPage] WHERE [App] = 'aclass'");
+            }
         }
 
         [Fact]

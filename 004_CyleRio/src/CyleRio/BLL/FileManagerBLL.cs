@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using CyleRio.Cache;
 using CyleRio.Entity;
 using CyleRio.Library;
 using Grove.ORM;
@@ -33,11 +34,11 @@ namespace CyleRio.BLL
         }
 
         /// <summary>
-        /// Deletes the rows of the files that are marked deleted.
+        /// Deletes the current site's rows of the files that are marked deleted.
         /// </summary>
         public void DeleteHasDelete()
         {
-            new FileManagerModel().DeleteWhere("IsDelete = " + SqlMarker.Create(DbType.Int32, 1));
+            new FileManagerModel().DeleteWhere("IsDelete = " + SqlMarker.Create(DbType.Int32, 1) + " AND SiteId = " + SqlMarker.Create(DbType.Int32, CompanyCache.Instance.CurrentSiteId));
         }
     }
 }

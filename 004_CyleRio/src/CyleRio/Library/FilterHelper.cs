@@ -10,7 +10,7 @@ namespace CyleRio.Library
         Equal,
         Like,
         Less,
-        LessEquals
+        GreaterEquals
     }
 
     public static class FilterHelper
@@ -45,7 +45,7 @@ namespace CyleRio.Library
             {
                 case CompareOption.Like: return " AND " + field + " LIKE " + SqlMarker.Create(type, "%" + converted + "%");
                 case CompareOption.Less: return " AND " + field + " < " + SqlMarker.Create(type, converted);
-                case CompareOption.LessEquals: return " AND " + field + " <= " + SqlMarker.Create(type, converted);
+                case CompareOption.GreaterEquals: return " AND " + field + " >= " + SqlMarker.Create(type, converted);
                 default: return " AND " + field + " = " + SqlMarker.Create(type, converted);
             }
         }

@@ -86,7 +86,7 @@ namespace CyleRio.Web.Admin.Sys
                 if (model.AuditState == 0)
                     lbtnAudit.Text = NativeRuntime.NativeLoader.DecodeString("oVs4aA=="); //审核
                 else lbtnAudit.Text = NativeRuntime.NativeLoader.DecodeString("L1QodQ==");
-                if (model.AuditState != 1)
+                if (model.AuditState == 1)
                     lbtnFreeze.Text = NativeRuntime.NativeLoader.DecodeString("gXkodQ==");
                 linkDel.Attributes.Add(NativeRuntime.NativeLoader.DecodeString("bwBuAGMAbABpAGMAawA="), NativeRuntime.NativeLoader.DecodeString("cgBlAHQAdQByAG4AIABjAG8AbgBmAGkAcgBtACgAJwAvZiZUIFJklkBiCZCwi1VfJwApAA=="));
 
@@ -143,7 +143,7 @@ namespace CyleRio.Web.Admin.Sys
             Filter = "";
 
             Filter += FilterHelper.AddFilter(NativeRuntime.NativeLoader.DecodeString("VwBlAGIATgBhAG0AZQA="), txtWebName.Text, System.Data.DbType.String, CompareOption.Like);
-            Filter += FilterHelper.AddFilter(AppConfig.GetRealTableName(NativeRuntime.NativeLoader.DecodeString("RgByAGkAZQBuAGQATABpAG4AawA=")) + NativeRuntime.NativeLoader.DecodeString("LgBDAHIAZQBhAHQAZQBEAGEAdABlAA=="), txtUpDateStart.Text, System.Data.DbType.DateTime, CompareOption.LessEquals);
+            Filter += FilterHelper.AddFilter(AppConfig.GetRealTableName(NativeRuntime.NativeLoader.DecodeString("RgByAGkAZQBuAGQATABpAG4AawA=")) + NativeRuntime.NativeLoader.DecodeString("LgBDAHIAZQBhAHQAZQBEAGEAdABlAA=="), txtUpDateStart.Text, System.Data.DbType.DateTime, CompareOption.GreaterEquals);
             DateTime createDateEnd;
             if (DateTime.TryParse(txtUpDateEnd.Text, out createDateEnd))
             {

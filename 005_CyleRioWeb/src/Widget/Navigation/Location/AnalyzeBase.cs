@@ -300,9 +300,8 @@ namespace CyleRio.Web.Widget.Navigation.Location
         }
 
         /// <summary>
-        /// The second block assigns location instead of appending to it. When both page types
-        /// exist, only the class crumb stays in front of the title. That crumb shows the document's
-        /// class name, not the page name.
+        /// When both page types exist, the list crumb comes first, then the class crumb, then the
+        /// title. The class crumb shows the document's class name, not the page name.
         /// </summary>
         private string GetArticleInfoLocation()
         {
@@ -324,7 +323,7 @@ namespace CyleRio.Web.Widget.Navigation.Location
             if (page != null)
             {
                 string url = UrlRule.GetWebPageUrl(CompanyCache.Instance.CurrentSiteId, PageTypeEnum.ArticleClass);
-                location = this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + this.DealPageUrl(url, PageTypeEnum.ArticleClass, document.ModelClassId) + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + document.ModelClassName + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=");
+                location = location + this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + this.DealPageUrl(url, PageTypeEnum.ArticleClass, document.ModelClassId) + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + document.ModelClassName + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=");
             }
             location = location + this.separator + document.Title;
             return location;
