@@ -19,7 +19,7 @@ namespace CyleRio.Entity
     
     #region Properties
 
-        [KeyField("Id", KeyType=UniqueType.Int32Identity)]
+        [KeyField("Id", KeyType=UniqueType.Guid)]
         public Guid Id 
 		{
 		    get

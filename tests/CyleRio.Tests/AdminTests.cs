@@ -19,9 +19,9 @@ namespace CyleRio.Tests
             this.site = site;
         }
 
-        private string SaveLink(string path, string name, string url, byte[] image = null)
+        private string SaveLink(string path, string name, string url, byte[] image = null, string fileName = "logo.png")
         {
-            return site.PostBack(path, site.Get(path), "btnSave", new Dictionary<string, string> { { "txtWebName", name }, { "txtWebUrl", url } }, "fileupFriendLink", image, "logo.png");
+            return site.PostBack(path, site.Get(path), "btnSave", new Dictionary<string, string> { { "txtWebName", name }, { "txtWebUrl", url } }, "fileupFriendLink", image, fileName);
         }
 
         private string Search(string name, string auditState = "")
@@ -40,7 +40,7 @@ namespace CyleRio.Tests
         {
             Assert.Contains("location.href='FriendLinkList.aspx'", SaveLink(Edit, "Edit-A", "http://a.example/"));
             Assert.Contains("location.href='FriendLinkList.aspx'", SaveLink(Edit, "Edit-B", "http://b.example/", Image));
-            foreach (string rejected in new[] { SaveLink(Edit, "", "http://c.example/"), SaveLink(Edit, "Edit-C", " "), SaveLink(Edit, "Edit-D", "not a url"), SaveLink(Edit, new string('x', 31), "http://e.example/") })
+            foreach (string rejected in new[] { SaveLink(Edit, "", "http://c.example/"), SaveLink(Edit, "Edit-C", " "), SaveLink(Edit, "Edit-D", "not a url"), SaveLink(Edit, new string('x', 31), "http://e.example/"), SaveLink(Edit, "Edit-F", "http://f.example/", Image, "logo.txt") })
             {
                 Assert.Contains("alert(", rejected);
                 Assert.DoesNotContain("location.href", rejected);
@@ -152,6 +152,17 @@ namespace CyleRio.Tests
                 Assert.Contains("class=\"tip\"", html);
                 Assert.DoesNotContain("__VIEWSTATE", html);
                 Assert.DoesNotContain("class=\"tip\"", site.Get("/Admin/Sys/" + page + ".aspx"));
+            }
+            string file = Path.Combine(Site.WebRoot, "config", "Language", "zh-cn.xml");
+            string pack = File.ReadAllText(file);
+            try
+            {
+                Assert.Contains("class=\"tip\"", site.PostBack("/Admin/Sys/LanguagePack.aspx", site.Get("/Admin/Sys/LanguagePack.aspx"), "btnSave", new Dictionary<string, string> { { "GridView1$ctl04$txtValue", "Onward" } }, host: "other.example"));
+                Assert.Equal(pack, File.ReadAllText(file));
+            }
+            finally
+            {
+                File.WriteAllText(file, pack);
             }
         }
     }

@@ -73,7 +73,12 @@ namespace CyleRio.Tests
 
         public string Get(string path, string host = null)
         {
-            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, "http://127.0.0.1:" + port + path);
+            return Send(HttpMethod.Get, path, host, null);
+        }
+
+        private string Send(HttpMethod method, string path, string host, HttpContent content)
+        {
+            HttpRequestMessage request = new HttpRequestMessage(method, "http://127.0.0.1:" + port + path) { Content = content };
             if (host != null)
                 request.Headers.Host = host;
             return Read(client.SendAsync(request).Result);
@@ -81,9 +86,9 @@ namespace CyleRio.Tests
 
         /// <summary>
         /// Posts the page back as its form does: the hidden fields and inputs of the page, the
-        /// given fields, the event target and, when given, a file.
+        /// given fields, the event target and, when given, a file; to the given host, else to the site's.
         /// </summary>
-        public string PostBack(string path, string page, string target, Dictionary<string, string> fields = null, string fileField = null, byte[] file = null, string fileName = null)
+        public string PostBack(string path, string page, string target, Dictionary<string, string> fields = null, string fileField = null, byte[] file = null, string fileName = null, string host = null)
         {
             MultipartFormDataContent content = new MultipartFormDataContent();
             Dictionary<string, string> values = new Dictionary<string, string>();
@@ -109,7 +114,7 @@ namespace CyleRio.Tests
                 content.Add(new StringContent(value.Value), value.Key);
             if (file != null)
                 content.Add(new ByteArrayContent(file), fileField, fileName);
-            return Read(client.PostAsync("http://127.0.0.1:" + port + path, content).Result);
+            return Send(HttpMethod.Post, path, host, content);
         }
 
         private static string Attribute(string tag, string name)

@@ -72,6 +72,8 @@ namespace CyleRio.Tests
             Assert.Contains("\"location\"> &gt; <a href='/product/Shoes/1_1.html'>Shoes</a> &gt; <a href='/product/boots-file/2_1.html'>Boots</a> &gt; Red Boot<", Box(site.Get("/item/5.html"), "location"));
             Assert.Contains("\"location\"> &gt; <a href='/news/3.html'>Tidings</a><", Box(site.Get("/news/3.html"), "location"));
             Assert.Contains("\"location\"> &gt; <a href='/news/3.html'>News</a> &gt; Big story<", Box(site.Get("/article/4.html"), "location"));
+            foreach (string unknown in new[] { "/article/999.html", "/news/999.html" })
+                Assert.Contains("\"location\"></div>", Box(site.Get(unknown), "location"));
             site.Sql("INSERT INTO [WebPage] ([Id], [PageName], [PId], [FileName], [UrlType], [SiteId], [SortIndex], [PageType], [App]) VALUES ('10000000-0000-0000-0000-000000000013', 'Classes', '00000000-0000-0000-0000-000000000000', '/classes.html', 1, 1, 11, 'ArticleClass', 'aclass')");
             try
             {
@@ -119,6 +121,15 @@ namespace CyleRio.Tests
             page = site.Get(Widgets + "&Design=1");
             Assert.Contains("<p>Second CyleRio Demo</p><div style='height:20px", Box(page, "html2"));
             Assert.Contains("<div class=\"singlearea\"><div style='height:27px", Box(page, "singlearea2"));
+            site.Sql("UPDATE [WebPageWidget] SET [Content] = 'PageTypeId=10000000-0000-0000-0000-0000000000ff' WHERE [ClassId] = 'singlearea2'");
+            try
+            {
+                Assert.Contains("<div class=\"singlearea\"></div>", Box(site.Get(Widgets), "singlearea2"));
+            }
+            finally
+            {
+                site.Sql("UPDATE [WebPageWidget] SET [Content] = '' WHERE [ClassId] = 'singlearea2'");
+            }
         }
 
         [Fact]

@@ -41,12 +41,13 @@ namespace CyleRio.Web.Admin
         }
 
         /// <summary>
-        /// Shows the tip in place of the page's content.
+        /// Shows the tip in place of the page's content and ends the request, so that no event of
+        /// the page runs.
         /// </summary>
         public void ShowNotPermissionTip(string tip)
         {
-            Controls.Clear();
-            Controls.Add(new LiteralControl("<html><body><div class=\"tip\">" + (string.IsNullOrEmpty(tip) ? "You have no permission to use this page." : tip) + "</div></body></html>"));
+            Response.Write("<html><body><div class=\"tip\">" + (string.IsNullOrEmpty(tip) ? "You have no permission to use this page." : tip) + "</div></body></html>");
+            Response.End();
         }
     }
 }

@@ -25,13 +25,13 @@ namespace CyleRio.Web.Admin.Sys
         }
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (!HasPermission(NativeRuntime.NativeLoader.DecodeString("YwBvAG4AZgBpAGcA"), NativeRuntime.NativeLoader.DecodeString("cABsAHUAZwBpAG4A")))
+            {
+                ShowNotPermissionTip("");
+                return;
+            }
             if (!IsPostBack)
             {
-                if (!HasPermission(NativeRuntime.NativeLoader.DecodeString("YwBvAG4AZgBpAGcA"), NativeRuntime.NativeLoader.DecodeString("cABsAHUAZwBpAG4A")))
-                {
-                    ShowNotPermissionTip("");
-                    return;
-                }
                 BindDataList(1);
             }
         }

@@ -79,7 +79,7 @@ namespace CyleRio.Web.Admin.Sys
                 {
                     if (Id == Guid.Empty)
                         bllFriendLink.Delete(modelFriendLink.Id);
-                    return true;
+                    return false;
                 }
                 else
                 {
@@ -109,19 +109,24 @@ namespace CyleRio.Web.Admin.Sys
             string postfile = System.IO.Path.GetExtension(fileupFriendLink.PostedFile.FileName);
             string FileUrl = NativeRuntime.NativeLoader.DecodeString("RgByAGkAZQBuAGQATABpAG4AawAvAA==") + modelFriendLink.Id + postfile;
             UploadHelper.UploadImage(UserName, CurrentUserRoot, FileUrl, fileupFriendLink, ref error,this.SiteId);
+            if (error != string.Empty)
+            {
+                MessageBox.Show(this, error);
+                return false;
+            }
             modelFriendLink.ImgPath = FileUrl;
             return true;
         }
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (!HasPermission(NativeRuntime.NativeLoader.DecodeString("YwBvAG4AZgBpAGcA"), NativeRuntime.NativeLoader.DecodeString("YwBvAG4AZgBpAGcA")))
+            {
+                ShowNotPermissionTip("");
+                return;
+            }
             if (!IsPostBack)
             {
-                if (!HasPermission(NativeRuntime.NativeLoader.DecodeString("YwBvAG4AZgBpAGcA"), NativeRuntime.NativeLoader.DecodeString("YwBvAG4AZgBpAGcA")))
-                {
-                    ShowNotPermissionTip("");
-                    return;
-                }
                 BindInfo(Id);
             }
         }

@@ -51,13 +51,13 @@ namespace CyleRio.Web.Admin.Sys
         }
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (!HasPermission(NativeRuntime.NativeLoader.DecodeString("YwBvAG4AZgBpAGcA"), NativeRuntime.NativeLoader.DecodeString("YwBvAG4AZgBpAGcA")))
+            {
+                ShowNotPermissionTip("");
+                return;
+            }
             if (!IsPostBack)
             {
-                if (!HasPermission(NativeRuntime.NativeLoader.DecodeString("YwBvAG4AZgBpAGcA"), NativeRuntime.NativeLoader.DecodeString("YwBvAG4AZgBpAGcA")))
-                {
-                    ShowNotPermissionTip("");
-                    return;
-                }
                 BindDataList(1);
                 this.btnDelete.Attributes.Add(NativeRuntime.NativeLoader.DecodeString("bwBuAGMAbABpAGMAawA="), NativeRuntime.NativeLoader.DecodeString("cgBlAHQAdQByAG4AIABjAG8AbgBmAGkAcgBtACgAJwAvZiZUIFJklkBiCZCwi1VfJwApAA=="));
             }

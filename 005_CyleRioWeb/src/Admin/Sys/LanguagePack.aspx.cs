@@ -13,13 +13,13 @@ namespace CyleRio.Web.Admin.Sys
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (!HasPermission(NativeRuntime.NativeLoader.DecodeString("cwB5AHMAdABlAG0A"), CyleRio.Entity.OperateType.Edit))//系统
+            {
+                ShowNotPermissionTip("");
+                return;
+            }
             if (!IsPostBack)
             {
-                if (!HasPermission(NativeRuntime.NativeLoader.DecodeString("cwB5AHMAdABlAG0A"), CyleRio.Entity.OperateType.Edit))//系统
-                {
-                    ShowNotPermissionTip("");
-                    return;
-                }
                 BindData();
             }
         }
@@ -62,12 +62,12 @@ namespace CyleRio.Web.Admin.Sys
         /// <summary>
         /// 保存语言包
         /// </summary>
-        protected void SaveLanguagePack()
+        protected bool SaveLanguagePack()
         {
             if (string.IsNullOrEmpty(ddlLanguage.SelectedValue))
             {
                 MessageBox.Show(this.Page, NativeRuntime.NativeLoader.DecodeString("94sJkOli7YsAint8K1I="));
-                return;
+                return false;
             }
             XmlDocument xdoc = new XmlDocument();
             xdoc.XmlResolver = null;
@@ -90,6 +90,7 @@ namespace CyleRio.Web.Admin.Sys
             }
             xdoc.Save(XmlFilename);
             MessageBox.Show(this.Page, NativeRuntime.NativeLoader.DecodeString("3U9YWxBin1IB/w=="));
+            return true;
         }
 
         protected void ddlLanguage_SelectedIndexChanged(object sender, EventArgs e)
@@ -99,7 +100,8 @@ namespace CyleRio.Web.Admin.Sys
 
         protected void btnSave_Click(object sender, EventArgs e)
         {
-            this.SaveLanguagePack();
+            if (!this.SaveLanguagePack())
+                return;
             CyleRio.Shop.LanguagePack.UpdateLanguage(this.ddlLanguage.SelectedValue);
             MessageBox.Show(this.Page, NativeRuntime.NativeLoader.DecodeString("3U9YWxBin1I="));
         }

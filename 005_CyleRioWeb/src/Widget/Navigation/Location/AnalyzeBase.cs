@@ -296,6 +296,11 @@ namespace CyleRio.Web.Widget.Navigation.Location
             int modelClassId = int.Parse(base.Request[NativeRuntime.NativeLoader.DecodeString("TQBvAGQAZQBsAEMAbABhAHMAcwBJAGQA")]);
             ModelClassBLL modelClassBll = new ModelClassBLL();
             ModelClassModel modelClass = modelClassBll.GetModel(modelClassId, base.SiteId);
+            // An unknown model class id or a class from another site gives an empty trail.
+            if (modelClass == null)
+            {
+                return "";
+            }
             return this.separator + NativeRuntime.NativeLoader.DecodeString("PABhACAAaAByAGUAZgA9ACcA") + modelClass.FileName + NativeRuntime.NativeLoader.DecodeString("JwA+AA==") + modelClass.Name + NativeRuntime.NativeLoader.DecodeString("PAAvAGEAPgA=");
         }
 
@@ -313,6 +318,11 @@ namespace CyleRio.Web.Widget.Navigation.Location
             int articleId = int.Parse(base.Request[NativeRuntime.NativeLoader.DecodeString("QQByAHQAaQBjAGwAZQBJAGQA")]);
             ModelDocumentBLL documentBll = new ModelDocumentBLL();
             ModelDocumentModel document = documentBll.GetModel(articleId, base.SiteId);
+            // An unknown article id or an article from another site gives an empty trail.
+            if (document == null)
+            {
+                return "";
+            }
             WebPageModel page = this.FindPageByType(PageTypeEnum.ArticleList);
             if (page != null)
             {

@@ -16,9 +16,10 @@ namespace CyleRio.Web.Widget.Sys.JobInfo
         {
             get
             {
-                // The query value must parse as an int, because int.Parse throws on a missing or
-                // non-numeric value.
-                return int.Parse(base.GetConfigValue(base.QueryString, NativeRuntime.NativeLoader.DecodeString("SgBvAGIASQBkAA==")));
+                // A missing or non-numeric query value gives 0, an unknown id.
+                int sid;
+                int.TryParse(base.GetConfigValue(base.QueryString, NativeRuntime.NativeLoader.DecodeString("SgBvAGIASQBkAA==")), out sid);
+                return sid;
             }
         }
 

@@ -31,9 +31,9 @@ namespace CyleRio.Web.Widget.Sys.SingleArea
             }
             // A value other than the sentinel must be a valid Guid string.
             Widget = WidgetPageCache.Instance.GetWebPageModel(new Guid(pageId));
-            // A page with empty content shows a notice in design mode. Otherwise the area stays
-            // empty.
-            if (String.IsNullOrEmpty(Widget.PageContent))
+            // A missing page or a page with empty content shows a notice in design mode. Otherwise
+            // the area stays empty.
+            if (Widget == null || String.IsNullOrEmpty(Widget.PageContent))
             {
                 if (IsDesign)
                     this.SingleArea = NativeRuntime.NativeLoader.DecodeString("PABkAGkAdgAgAHMAdAB5AGwAZQA9ACcAaABlAGkAZwBoAHQAOgAyADcAcAB4ADsAYgBvAHIAZABlAHIAOgBzAG8AbABpAGQAIAAxAHAAeAAgACMAZgBjAGUAZgBhADEAOwAgAGIAYQBjAGsAZwByAG8AdQBwAC0AYwBvAGwAbwByADoAIwBmAGIAZgA5AGUAZQA7ACAAYwBvAGwAbwByADoAcgBlAGQAOwAnAD4A94soV/t8334OVPBTa1iZUVNfTVJ1mGKXhVG5WzwALwBkAGkAdgA+AA==");
