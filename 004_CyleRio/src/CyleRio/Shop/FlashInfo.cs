@@ -28,12 +28,12 @@ namespace CyleRio.Shop
 				{
 					throw new System.IO.InvalidDataException("文件不是 Flash 文件格式");
 				}
-				string text = new string(binaryReader.ReadChars(3));
-				if (text != "FWS" && text != "CWS")
+				string signature = new string(binaryReader.ReadChars(3));
+				if (signature != "FWS" && signature != "CWS")
 				{
 					throw new System.IO.InvalidDataException("文件不是 Flash 文件格式");
 				}
-				this.isCompressed = (text == "CWS");
+				this.isCompressed = (signature == "CWS");
 				this.version = System.Convert.ToInt32(binaryReader.ReadByte());
 				// This is the length declared in the header, read little-endian. It is not the
 				// stream length.
@@ -55,14 +55,11 @@ namespace CyleRio.Shop
 						{
 							using (Stream stream = new zlib.ZOutputStream(outputStream))
 							{
-								using (MemoryStream memoryStream2 = new MemoryStream(array))
+								CopyStream(memoryStream,stream);
+								byte[] buffer = outputStream.ToArray();
+								using (MemoryStream inflatedStream = new MemoryStream(buffer))
 								{
-									CopyStream(memoryStream,stream);
-									byte[] buffer = outputStream.ToArray();
-									using (MemoryStream memoryStream3 = new MemoryStream(buffer))
-									{
-										this.ReadHeader(memoryStream3);
-									}
+									this.ReadHeader(inflatedStream);
 								}
 							}
 						}
@@ -83,7 +80,7 @@ namespace CyleRio.Shop
 		{
 			byte[] buffer = new byte[2000];
 			int count;
-			while ((count = input.Read(buffer,0,2000)) > 0)
+			while ((count = input.Read(buffer,0,buffer.Length)) > 0)
 			{
 				output.Write(buffer,0,count);
 			}
@@ -97,23 +94,23 @@ namespace CyleRio.Shop
 			{
 				// The top 5 bits give the bit width of each of the four rectangle fields. For a
 				// width of 15: 5+60=65 bits, rounded up to 9 bytes.
-				int num = (int)binaryReader.ReadByte() >> 3;
-				int num2 = num * 4 + 5;
-				int num3 = num2 / 8;
-				if (num2 % 8 != 0)
+				int fieldBits = binaryReader.ReadByte() >> 3;
+				int rectBits = fieldBits * 4 + 5;
+				int rectBytes = rectBits / 8;
+				if (rectBits % 8 != 0)
 				{
-					num3++;
+					rectBytes++;
 				}
 				// Step back so the byte holding the width is included in the rectangle bytes.
 				binaryReader.BaseStream.Seek(-1L,System.IO.SeekOrigin.Current);
-				byte[] bytes = binaryReader.ReadBytes(num3);
+				byte[] bytes = binaryReader.ReadBytes(rectBytes);
 				this.frameRate = float.Parse(string.Format(NativeRuntime.NativeLoader.DecodeString("ewAxAH0ALgB7ADAAfQA="),binaryReader.ReadByte(),binaryReader.ReadByte()));
 				this.frameCount = System.Convert.ToInt32(binaryReader.ReadInt16());
 				BitArray bitArray = new BitArray(bytes);
 				bool[] array = new bool[bitArray.Length];
 				// BitArray stores each byte least significant bit first. This reverses every byte,
 				// so bit k maps to k+7, k+5, and so on.
-				for (int i = 0;i < num3;i++)
+				for (int i = 0;i < rectBytes;i++)
 				{
 					int j = 7;
 					for (int k = 8 * i;k < 8 * (i + 1);k++)
@@ -128,14 +125,14 @@ namespace CyleRio.Shop
 				{
 					builder.Append(bitArray[i]?NativeRuntime.NativeLoader.DecodeString("MQA="):NativeRuntime.NativeLoader.DecodeString("MAA="));
 				}
-				string s = builder.ToString();
+				string bits = builder.ToString();
 				// The fields follow the 5-bit width in the order x-min, x-max, y-min, y-max. Only
 				// the max fields are used.
-				string s2 = s.Substring(num + 5,num);
-				string s3 = s.Substring(3 * num + 5,num);
+				string xMaxBits = bits.Substring(fieldBits + 5,fieldBits);
+				string yMaxBits = bits.Substring(3 * fieldBits + 5,fieldBits);
 				// Values are in twips, so 11000 twips becomes 550 pixels.
-				this.width = System.Convert.ToInt32(BinaryStringToLong(s2) / 20);
-				this.height = System.Convert.ToInt32(BinaryStringToLong(s3) / 20);
+				this.width = System.Convert.ToInt32(BinaryStringToLong(xMaxBits) / 20);
+				this.height = System.Convert.ToInt32(BinaryStringToLong(yMaxBits) / 20);
 			}
 			finally
 			{
