@@ -15,16 +15,12 @@ namespace PagingSql {
         /// <param name="condition"></param>
         /// <returns></returns>
         private static string NormalizeCondition(string condition) {
-            string result;
-            bool flag = !string.IsNullOrEmpty(condition);
-            if (!flag) return "";
+            if (string.IsNullOrEmpty(condition)) return "";
 
-            result = condition.Trim();
-            flag = !(result.ToUpper().IndexOf(NativeRuntime.NativeLoader.DecodeString("QQBOAEQAIAA=") /* "AND " */) == 0);
-            if (!flag) result = result.Remove(0, 4);
+            string result = condition.Trim();
+            if (result.ToUpper().IndexOf(NativeRuntime.NativeLoader.DecodeString("QQBOAEQAIAA=") /* "AND " */) == 0) result = result.Remove(0, 4);
 
-            flag = result.ToUpper().IndexOf(NativeRuntime.NativeLoader.DecodeString("VwBIAEUAUgBFACAA") /* "WHERE " */) == 0;
-            if (!flag) result = NativeRuntime.NativeLoader.DecodeString("VwBIAEUAUgBFACAA") /* "WHERE " */ + result;
+            if (result.ToUpper().IndexOf(NativeRuntime.NativeLoader.DecodeString("VwBIAEUAUgBFACAA") /* "WHERE " */) != 0) result = NativeRuntime.NativeLoader.DecodeString("VwBIAEUAUgBFACAA") /* "WHERE " */ + result;
             result = result.Replace(NativeRuntime.NativeLoader.DecodeString("LQAtAA==") /* "--" */, "");
             result = result.Replace(NativeRuntime.NativeLoader.DecodeString("OwA=") /* ";" */, "");
             return NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */ + result;
@@ -74,47 +70,36 @@ namespace PagingSql {
             string selectClause = "";
             string andCondition, orderColumn, orderSuffix;
             int pageCount;
-            bool flag = distinct;
-            if (!flag) {
+            if (!distinct) {
                 selectClause = NativeRuntime.NativeLoader.DecodeString("UwBFAEwARQBDAFQAIAA=") /* "SELECT " */;
             } else {
                 selectClause = NativeRuntime.NativeLoader.DecodeString("UwBFAEwARQBDAFQAIABEAEkAUwBUAEkATgBDAFQAIAA=") /* "SELECT DISTINCT " */;
             }
             condition = NormalizeCondition(condition);
             andCondition = "";
-            flag = condition.Length <= 5;
-            if (!flag) {
+            if (condition.Length > 5) {
                 andCondition = NativeRuntime.NativeLoader.DecodeString("IABBAE4ARAA=") /* " AND" */ + condition.Substring(6);
             }
             orderColumn = orderField;
-            flag = !orderColumn.Contains(NativeRuntime.NativeLoader.DecodeString("LgA=") /* "." */);
-            if (!flag) orderColumn = orderColumn.Substring(orderColumn.IndexOf(NativeRuntime.NativeLoader.DecodeString("LgA=") /* "." */) + 1);
+            if (orderColumn.Contains(NativeRuntime.NativeLoader.DecodeString("LgA=") /* "." */)) orderColumn = orderColumn.Substring(orderColumn.IndexOf(NativeRuntime.NativeLoader.DecodeString("LgA=") /* "." */) + 1);
             orderSuffix = "";
 
-            flag = !(recordCount == 0);
-            if (!flag) {
+            if (recordCount == 0) {
                 recordCount = 1;
             }
             pageCount = (recordCount + pageSize - 1) / pageSize;
-            flag = pageIndex <= pageCount;
-            if (!flag) {
+            if (pageIndex > pageCount) {
                 pageIndex = pageCount;
             }
-            flag = pageIndex > 0;
-            if (!flag) {
+            if (pageIndex <= 0) {
                 pageIndex = 1;
             }
-            flag = !(pageTurningMode == 0);
-            object head;
             object[] parts;
-            string current;
             string[] tail;
-            if (!flag) {
-                flag = !(pageIndex == 1);
-                if (!flag) {
-                    head = sql;
+            if (pageTurningMode == 0) {
+                if (pageIndex == 1) {
                     parts = new object[9];
-                    parts[0] = head;
+                    parts[0] = sql;
                     parts[1] = selectClause;
                     parts[2] = NativeRuntime.NativeLoader.DecodeString("IABUAE8AUAAgAA==") /* " TOP " */;
                     parts[3] = pageSize;
@@ -124,9 +109,8 @@ namespace PagingSql {
                     parts[7] = tableName;
                     parts[8] = NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */;
                     sql = string.Concat(parts);
-                    current = sql;
                     tail = new string[6];
-                    tail[0] = current;
+                    tail[0] = sql;
                     tail[1] = condition;
                     tail[2] = NativeRuntime.NativeLoader.DecodeString("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
                     tail[3] = orderField;
@@ -134,9 +118,8 @@ namespace PagingSql {
                     tail[5] = orderSuffix;
                     sql = string.Concat(tail);
                 } else {
-                    head = sql;
                     parts = new object[9];
-                    parts[0] = head;
+                    parts[0] = sql;
                     parts[1] = selectClause;
                     parts[2] = NativeRuntime.NativeLoader.DecodeString("IABUAE8AUAAgAA==") /* " TOP " */;
                     parts[3] = pageSize;
@@ -146,9 +129,8 @@ namespace PagingSql {
                     parts[7] = tableName;
                     parts[8] = NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */;
                     sql = string.Concat(parts);
-                    head = sql;
                     parts = new object[19];
-                    parts[0] = head;
+                    parts[0] = sql;
                     parts[1] = NativeRuntime.NativeLoader.DecodeString("VwBIAEUAUgBFACAAKAA=") /* "WHERE (" */;
                     parts[2] = orderField;
                     parts[3] = NativeRuntime.NativeLoader.DecodeString("IAA+ACAAKAAgAFMARQBMAEUAQwBUACAATQBBAFgAKAA=") /* " > ( SELECT MAX(" */;
@@ -168,9 +150,8 @@ namespace PagingSql {
                     parts[17] = orderSuffix;
                     parts[18] = NativeRuntime.NativeLoader.DecodeString("IAApACAAQQBTACAAVAAgACkAKQAgAA==") /* " ) AS T )) " */;
                     sql = string.Concat(parts);
-                    current = sql;
                     tail = new string[6];
-                    tail[0] = current;
+                    tail[0] = sql;
                     tail[1] = andCondition;
                     tail[2] = NativeRuntime.NativeLoader.DecodeString("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
                     tail[3] = orderField;
@@ -179,13 +160,10 @@ namespace PagingSql {
                     sql = string.Concat(tail);
                 }
             } else {
-                flag = !(pageTurningMode == 1);
-                if (!flag) {
-                    flag = !(pageIndex == 1);
-                    if (!flag) {
-                        head = sql;
+                if (pageTurningMode == 1) {
+                    if (pageIndex == 1) {
                         parts = new object[9];
-                        parts[0] = head;
+                        parts[0] = sql;
                         parts[1] = selectClause;
                         parts[2] = NativeRuntime.NativeLoader.DecodeString("IABUAE8AUAAgAA==") /* " TOP " */;
                         parts[3] = pageSize;
@@ -195,9 +173,8 @@ namespace PagingSql {
                         parts[7] = tableName;
                         parts[8] = NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */;
                         sql = string.Concat(parts);
-                        current = sql;
                         tail = new string[6];
-                        tail[0] = current;
+                        tail[0] = sql;
                         tail[1] = condition;
                         tail[2] = NativeRuntime.NativeLoader.DecodeString("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
                         tail[3] = orderField;
@@ -205,9 +182,8 @@ namespace PagingSql {
                         tail[5] = orderSuffix;
                         sql = string.Concat(tail);
                     } else {
-                        head = sql;
                         parts = new object[9];
-                        parts[0] = head;
+                        parts[0] = sql;
                         parts[1] = selectClause;
                         parts[2] = NativeRuntime.NativeLoader.DecodeString("IABUAE8AUAAgAA==") /* " TOP " */;
                         parts[3] = pageSize;
@@ -217,9 +193,8 @@ namespace PagingSql {
                         parts[7] = tableName;
                         parts[8] = NativeRuntime.NativeLoader.DecodeString("IAA=") /* " " */;
                         sql = string.Concat(parts);
-                        head = sql;
                         parts = new object[19];
-                        parts[0] = head;
+                        parts[0] = sql;
                         parts[1] = NativeRuntime.NativeLoader.DecodeString("VwBIAEUAUgBFACAAKAA=") /* "WHERE (" */;
                         parts[2] = orderField;
                         parts[3] = NativeRuntime.NativeLoader.DecodeString("IAA8ACAAKAAgAFMARQBMAEUAQwBUACAATQBJAE4AKAA=") /* " < ( SELECT MIN(" */;
@@ -239,9 +214,8 @@ namespace PagingSql {
                         parts[17] = orderSuffix;
                         parts[18] = NativeRuntime.NativeLoader.DecodeString("IAApACAAQQBTACAAVAAgACkAKQAgAA==") /* " ) AS T )) " */;
                         sql = string.Concat(parts);
-                        current = sql;
                         tail = new string[6];
-                        tail[0] = current;
+                        tail[0] = sql;
                         tail[1] = andCondition;
                         tail[2] = NativeRuntime.NativeLoader.DecodeString("IABPAFIARABFAFIAIABCAFkAIAA=") /* " ORDER BY " */;
                         tail[3] = orderField;
