@@ -66,15 +66,15 @@ namespace CyleRio.Web.Widget.Sys.ChildMenu
                 }
                 url = UrlRule.RegexUrlReplace(url, NativeRuntime.NativeLoader.DecodeString("UABhAGcAZQBOAG8A"), "");
                 List<string> regexGroupKeys = UrlRule.GetRegexGroupKeys(url);
-                foreach (string str2 in regexGroupKeys)
+                foreach (string key in regexGroupKeys)
                 {
-                    if (str2.ToLower().EndsWith(NativeRuntime.NativeLoader.DecodeString("aQBkAA==")) || str2.ToLower().EndsWith(NativeRuntime.NativeLoader.DecodeString("bgBvAA==")))
+                    if (key.ToLower().EndsWith(NativeRuntime.NativeLoader.DecodeString("aQBkAA==")) || key.ToLower().EndsWith(NativeRuntime.NativeLoader.DecodeString("bgBvAA==")))
                     {
-                        url = UrlRule.RegexUrlReplace(url, str2, NativeRuntime.NativeLoader.DecodeString("MQA="));
+                        url = UrlRule.RegexUrlReplace(url, key, NativeRuntime.NativeLoader.DecodeString("MQA="));
                     }
                     else
                     {
-                        url = UrlRule.RegexUrlReplace(url, str2, str2);
+                        url = UrlRule.RegexUrlReplace(url, key, key);
                     }
                 }
             }
@@ -93,24 +93,24 @@ namespace CyleRio.Web.Widget.Sys.ChildMenu
         /// Covers one level only, in cache order. Output is appended to sMenu, so calling this
         /// twice duplicates the menu. UrlType 2 adds an extra anchor attribute.
         /// </summary>
-        private void AppendChildMenu(Guid PageId)
+        private void AppendChildMenu(Guid pageId)
         {
             foreach (WebPageModel model in WidgetPageCache.Instance.CacheData)
             {
-                if (model.PId == PageId)
+                if (model.PId == pageId)
                 {
-                    object[] objArray1 = new object[10];
-                    objArray1[0] = this.sMenu;
-                    objArray1[1] = NativeRuntime.NativeLoader.DecodeString("PABwAD4APABpAG0AZwAgAHMAcgBjAD0AJwA=");
-                    objArray1[2] = this.IcoImg;
-                    objArray1[3] = NativeRuntime.NativeLoader.DecodeString("JwAgAGEAbAB0AD0AIgAiACAALwA+ACYAbgBiAHMAcAA7ADwAYQAgAGgAcgBlAGYAPQAnAA==");
-                    objArray1[4] = this.GetPageUrl(model);
-                    objArray1[5] = NativeRuntime.NativeLoader.DecodeString("JwAgAA==");
-                    objArray1[6] = (model.UrlType == 2) ? NativeRuntime.NativeLoader.DecodeString("dABhAHIAZwBlAHQAPQAnAF8AYgBsAGEAbgBrACcA") : "";
-                    objArray1[7] = NativeRuntime.NativeLoader.DecodeString("PgA=");
-                    objArray1[8] = model.PageName;
-                    objArray1[9] = NativeRuntime.NativeLoader.DecodeString("PAAvAHAAPgA=");
-                    this.sMenu = string.Concat(objArray1);
+                    object[] parts = new object[10];
+                    parts[0] = this.sMenu;
+                    parts[1] = NativeRuntime.NativeLoader.DecodeString("PABwAD4APABpAG0AZwAgAHMAcgBjAD0AJwA=");
+                    parts[2] = this.IcoImg;
+                    parts[3] = NativeRuntime.NativeLoader.DecodeString("JwAgAGEAbAB0AD0AIgAiACAALwA+ACYAbgBiAHMAcAA7ADwAYQAgAGgAcgBlAGYAPQAnAA==");
+                    parts[4] = this.GetPageUrl(model);
+                    parts[5] = NativeRuntime.NativeLoader.DecodeString("JwAgAA==");
+                    parts[6] = (model.UrlType == 2) ? NativeRuntime.NativeLoader.DecodeString("dABhAHIAZwBlAHQAPQAnAF8AYgBsAGEAbgBrACcA") : "";
+                    parts[7] = NativeRuntime.NativeLoader.DecodeString("PgA=");
+                    parts[8] = model.PageName;
+                    parts[9] = NativeRuntime.NativeLoader.DecodeString("PAAvAHAAPgA=");
+                    this.sMenu = string.Concat(parts);
                 }
             }
         }

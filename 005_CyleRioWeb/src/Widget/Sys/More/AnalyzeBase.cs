@@ -55,29 +55,29 @@ namespace CyleRio.Web.Widget.Sys.More
                 try
                 {
                     CyleRio.Entity.WebPageModel webPageModel = CyleRio.Cache.WidgetPageCache.Instance.GetWebPageModel(new Guid(configValue));
-                    if (!(webPageModel == null))
+                    if (webPageModel != null)
                     {
-                        string str2 = webPageModel.FileName;
-                        List<string> regexGroupKeys = CyleRio.Shop.UrlRule.GetRegexGroupKeys(str2);
-                        foreach (string str3 in regexGroupKeys)
+                        string url = webPageModel.FileName;
+                        List<string> regexGroupKeys = CyleRio.Shop.UrlRule.GetRegexGroupKeys(url);
+                        foreach (string key in regexGroupKeys)
                         {
                             // Keys whose lower-cased name ends with either suffix get a fixed
                             // value. Every other key is filled with its own name.
-                            if (str3.ToLower().EndsWith(NativeRuntime.NativeLoader.DecodeString("aQBkAA==")) || str3.ToLower().EndsWith(NativeRuntime.NativeLoader.DecodeString("bgBvAA==")))
+                            if (key.ToLower().EndsWith(NativeRuntime.NativeLoader.DecodeString("aQBkAA==")) || key.ToLower().EndsWith(NativeRuntime.NativeLoader.DecodeString("bgBvAA==")))
                             {
-                                str2 = CyleRio.Shop.UrlRule.RegexUrlReplace(str2, str3, NativeRuntime.NativeLoader.DecodeString("MQA="));
+                                url = CyleRio.Shop.UrlRule.RegexUrlReplace(url, key, NativeRuntime.NativeLoader.DecodeString("MQA="));
                             }
                             else
                             {
-                                str2 = CyleRio.Shop.UrlRule.RegexUrlReplace(str2, str3, str3);
+                                url = CyleRio.Shop.UrlRule.RegexUrlReplace(url, key, key);
                             }
                         }
                         // DealUrl runs only when the company has URL rewriting off (0).
                         if (CyleRio.Cache.CompanyCache.Instance.CurrentCompanyModel.IsUrlRewrite == 0)
                         {
-                            str2 = CyleRio.Shop.UrlRule.DealUrl(str2, webPageModel);
+                            url = CyleRio.Shop.UrlRule.DealUrl(url, webPageModel);
                         }
-                        return str2;
+                        return url;
                     }
                     return string.Empty;
                 }

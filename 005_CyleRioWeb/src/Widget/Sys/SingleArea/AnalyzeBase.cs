@@ -21,7 +21,7 @@ namespace CyleRio.Web.Widget.Sys.SingleArea
             var pageId = GetConfigValue(WidgetModel.Content, NativeRuntime.NativeLoader.DecodeString("UABhAGcAZQBUAHkAcABlAEkAZAA="));
             // An empty setting maps to the sentinel id that means no page was chosen.
             pageId = pageId == "" ? NativeRuntime.NativeLoader.DecodeString("MAAwADAAMAAwADAAMAAwAC0AMAAwADAAMAAtADAAMAAwADAALQAwADAAMAAwAC0AMAAwADAAMAAwADAAMAAwADAAMAAwADEA") : pageId;
-            WebPageModel Widget;
+            WebPageModel page;
             if (pageId == NativeRuntime.NativeLoader.DecodeString("MAAwADAAMAAwADAAMAAwAC0AMAAwADAAMAAtADAAMAAwADAALQAwADAAMAAwAC0AMAAwADAAMAAwADAAMAAwADAAMAAwADEA"))
             {
                 // The notice shows only in design mode, and visitors get nothing.
@@ -30,10 +30,10 @@ namespace CyleRio.Web.Widget.Sys.SingleArea
                 return;
             }
             // A value other than the sentinel must be a valid Guid string.
-            Widget = WidgetPageCache.Instance.GetWebPageModel(new Guid(pageId));
+            page = WidgetPageCache.Instance.GetWebPageModel(new Guid(pageId));
             // A missing page or a page with empty content shows a notice in design mode. Otherwise
             // the area stays empty.
-            if (Widget == null || String.IsNullOrEmpty(Widget.PageContent))
+            if (page == null || String.IsNullOrEmpty(page.PageContent))
             {
                 if (IsDesign)
                     this.SingleArea = NativeRuntime.NativeLoader.DecodeString("PABkAGkAdgAgAHMAdAB5AGwAZQA9ACcAaABlAGkAZwBoAHQAOgAyADcAcAB4ADsAYgBvAHIAZABlAHIAOgBzAG8AbABpAGQAIAAxAHAAeAAgACMAZgBjAGUAZgBhADEAOwAgAGIAYQBjAGsAZwByAG8AdQBwAC0AYwBvAGwAbwByADoAIwBmAGIAZgA5AGUAZQA7ACAAYwBvAGwAbwByADoAcgBlAGQAOwAnAD4A94soV/t8334OVPBTa1iZUVNfTVJ1mGKXhVG5WzwALwBkAGkAdgA+AA==");
@@ -41,7 +41,7 @@ namespace CyleRio.Web.Widget.Sys.SingleArea
             else
             {
                 // Page content is output as stored.
-                this.SingleArea = Widget.PageContent;
+                this.SingleArea = page.PageContent;
             }
         }
     }
