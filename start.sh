@@ -5,7 +5,7 @@
 #   ./start.sh stop [PORT]   stop the site started on that port
 set -euo pipefail
 cd "$(dirname "$0")"
-root="$PWD/005_CyleRioWeb/src"
+root="$PWD/CyleRio.Web/src"
 if [ "${1:-}" = "stop" ]; then
   port="${2:-${CYLERIO_PORT:-8080}}"
   run="/tmp/cyleriosite-$port"
@@ -17,7 +17,7 @@ fi
 port="${1:-${CYLERIO_PORT:-8080}}"
 run="/tmp/cyleriosite-$port"
 export MONO_IOMAP=all
-dotnet build 005_CyleRioWeb/CyleRio.Web.csproj -nologo -v q
+dotnet build CyleRio.Web/CyleRio.Web.csproj -nologo -v q
 if [ ! -f "$root/App_Data/cyle.db" ]; then
   cat "$root/App_Data/schema.sql" "$root/App_Data/seed.sql" | sqlite3 "$root/App_Data/cyle.db"
 fi

@@ -18,7 +18,7 @@ namespace CyleRio.Tests
     public class Site : IDisposable
     {
         public static readonly string Root = FindRoot();
-        public static readonly string WebRoot = Path.Combine(Root, "005_CyleRioWeb", "src");
+        public static readonly string WebRoot = Path.Combine(Root, "CyleRio.Web", "src");
         private readonly int port;
         private readonly HttpClient client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
 
