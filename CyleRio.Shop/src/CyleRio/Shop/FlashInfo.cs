@@ -149,16 +149,16 @@ namespace CyleRio.Shop
 			{
 				throw new ArgumentNullException();
 			}
-			long num = 0L;
+			long value = 0L;
 			for (int i = 0;i < bits.Length;i++)
 			{
-				num *= 2;
+				value *= 2;
 				if (bits[i] == '1')
 				{
-					num += 1;
+					value += 1;
 				}
 			}
-			return num;
+			return value;
 		}
 		public int Width
 		{

@@ -55,7 +55,6 @@ namespace CyleRio.Web.Admin.Sys
             if (e.CommandName == NativeRuntime.NativeLoader.DecodeString("RABlAGwA"))
             {
                 Guid fileId = new Guid(e.CommandArgument.ToString());
-                FileManagerModel modelFileManager = bllFileManager.GetModel(fileId);
                 bllFileManager.Delete(fileId);
                 BindDataList(1);
             }
