@@ -1,6 +1,5 @@
 namespace CyleRio.Web.Widget
 {
-    using System.Runtime.CompilerServices;
     using System.Web.UI;
 
     /// <summary>

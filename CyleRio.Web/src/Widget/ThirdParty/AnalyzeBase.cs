@@ -1,6 +1,5 @@
 namespace CyleRio.Web.Widget.ThirdParty
 {
-    using System.Runtime.CompilerServices;
 
     public class AnalyzeBase : WidgetBase
     {

@@ -6,7 +6,6 @@ namespace CyleRio.Web.Widget.Sys.ChildMenu
     using CyleRio.Shop;
     using System;
     using System.Collections.Generic;
-    using System.Runtime.CompilerServices;
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
 

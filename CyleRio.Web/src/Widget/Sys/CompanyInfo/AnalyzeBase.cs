@@ -2,7 +2,6 @@ namespace CyleRio.Web.Widget.Sys.CompanyInfo
 {
     using CyleRio.Cache;
     using CyleRio.Entity;
-    using System.Runtime.CompilerServices;
 
     public class AnalyzeBase : WidgetBase
     {

@@ -4,7 +4,6 @@ namespace CyleRio.Web.Widget.Sys.FriendLink
     using CyleRio.Cache;
     using CyleRio.Entity;
     using System.Collections.Generic;
-    using System.Runtime.CompilerServices;
 
     public class AnalyzeBase : WidgetBase
     {

@@ -1,7 +1,6 @@
 namespace CyleRio.Web.Widget.Sys.HtmlContent
 {
     using CyleRio.Template;
-    using System.Runtime.CompilerServices;
 
     public class AnalyzeBase : WidgetBase
     {

@@ -1,7 +1,6 @@
 namespace CyleRio.Web.Widget.Sys.JobInfo
 {
     using System;
-    using System.Runtime.CompilerServices;
     using System.Web.UI.HtmlControls;
 
     /// <summary>

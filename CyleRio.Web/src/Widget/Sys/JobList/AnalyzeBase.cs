@@ -4,7 +4,6 @@ namespace CyleRio.Web.Widget.Sys.JobList
     using CyleRio.Entity;
     using CyleRio.Shop;
     using System.Collections.Generic;
-    using System.Runtime.CompilerServices;
 
     public class AnalyzeBase : WidgetBase
     {

@@ -1,6 +1,5 @@
 namespace CyleRio.Web.Widget.Sys.Message
 {
-    using System.Runtime.CompilerServices;
 
     public class AnalyzeBase : WidgetBase
     {

@@ -5,7 +5,6 @@ namespace CyleRio.Web.Widget.Sys.MessageList
     using CyleRio.Shop;
     using System;
     using System.Collections.Generic;
-    using System.Runtime.CompilerServices;
 
     public class AnalyzeBase : WidgetBase
     {

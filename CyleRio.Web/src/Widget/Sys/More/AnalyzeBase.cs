@@ -6,7 +6,6 @@ namespace CyleRio.Web.Widget.Sys.More
     using CyleRio.Shop;
     using System;
     using System.Collections.Generic;
-    using System.Runtime.CompilerServices;
 
     public class AnalyzeBase : WidgetBase
     {

@@ -3,7 +3,6 @@ namespace CyleRio.Web.Widget.Sys.SingleArea
     using CyleRio.Cache;
     using CyleRio.Entity;
     using System;
-    using System.Runtime.CompilerServices;
 
     public class AnalyzeBase : WidgetBase
     {
